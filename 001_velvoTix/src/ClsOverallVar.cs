@@ -1,6 +1,5 @@
 using System;
 using CrystalDecisions.CrystalReports; //加载定义水晶报表中定义的对象的名称空间。
-using CrystalDecisions.Shared;
 using CrystalDecisions;
 using CrystalDecisions.CrystalReports.Engine; 
 

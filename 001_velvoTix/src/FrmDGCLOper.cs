@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CSUST.Data;
 using velvoTix.DBOperation;
-using velvoTix.Util;
 
 #endregion
 

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using velvoTix.DBOperation;
 using System.Data.SqlClient;
-using CrystalDecisions.Shared;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace velvoTix
 {

@@ -3,14 +3,82 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using velvoTix.DBOperation;
-using CodeVendor.Controls;
-using WindowsControlLibrary1;
 
 
 namespace velvoTix
 {
     public partial class FrmGQXH : System.Windows.Forms.Form
     {
+        //单据号, "" 为新增
+        private string strcreditoperationID;
+        //0 查看, 1 复核
+        private int intTemp;
+        //要销户的原单据号
+        public string stroldVouchID = "";
+        private string s_Title_Start = "";
+        private string s_kh_officelogo = "";
+        private string s_bl_officelogo = "";
+        private string s_dealinguserlogo = "";
+        private string s_fzjg = "";
+
+        public FrmGQXH(string creditoperationID, int intTemp)
+        {
+            InitializeComponent();
+            this.strcreditoperationID = creditoperationID;
+            this.intTemp = intTemp;
+        }
+
+        //储户信息
+        private void showDeal(string dealinglogo)
+        {
+            DataTable dt = DBOperate.GetDataTableBySql("select dealusername,dealuserID from dealinguser where dealuserlogo='" + EscapeSqlText(dealinglogo) + "'");
+            if (dt.Rows.Count > 0)
+            {
+                dealusername.Text = dt.Rows[0]["dealusername"].ToString();
+                dealuserID.Text = dt.Rows[0]["dealuserID"].ToString();
+            }
+        }
+
+        //产品
+        private void showoperationlogo(string operationID)
+        {
+            operationlogo.Items.Clear();
+            DataTable dt = DBOperate.GetDataTableBySql("select operationlogo,operationname from operationType order by operationlogo");
+            foreach (DataRow r in dt.Rows)
+            {
+                int i = operationlogo.Items.Add(r["operationlogo"] + "|" + r["operationname"]);
+                if (r["operationlogo"].ToString() == operationID)
+                    operationlogo.SelectedIndex = i;
+            }
+        }
+
+        //借方、贷方科目: 明细科目 "acid|acname"
+        private void comboBox1_DropDown(object sender, EventArgs e)
+        {
+            ComboBox cb = (ComboBox)sender;
+            if (cb.Items.Count > 0)
+                return;
+            DataTable dt = DBOperate.GetDataTableBySql("select acid+'|'+acname from acct where Detail='1' and state='1' order by acid");
+            foreach (DataRow r in dt.Rows)
+                cb.Items.Add(r[0].ToString());
+        }
+
+        private void comboBox2_DropDown(object sender, EventArgs e)
+        {
+            comboBox1_DropDown(sender, e);
+        }
+
+        //凭证字
+        private void comboBoxACGroup_DropDown(object sender, EventArgs e)
+        {
+            ComboBox cb = (ComboBox)sender;
+            if (cb.Items.Count > 0)
+                return;
+            DataTable dt = DBOperate.GetDataTableBySql("select ACGroupName from ACGroup order by ACGroupID");
+            foreach (DataRow r in dt.Rows)
+                cb.Items.Add(r[0].ToString());
+        }
+
  
         #region 窗体加载
         private void FrmCSHZJ_Load(object sender, System.EventArgs e)

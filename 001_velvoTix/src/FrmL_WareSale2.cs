@@ -4,16 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using velvoTix.DBOperation;
-using velvoTix.ExcelHandler;
-using velvoTix.SetControl;
-using velvoTix.DataRelation;
 using System.Management;
 using System.Data.SqlClient;
 using System.Data;
 using CSUST.Data;
 using velvoTix;
 using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 
 namespace velvoTix
 {
@@ -424,7 +420,7 @@ namespace velvoTix
             // the id is claimed even if the form closes without saving.
             if(strvouchid=="")
             {
-                strvouchid = DataRelation.ClsDataContact.getId("SL");
+                strvouchid = ClsDataContact.getId("SL");
                 DBOperation.DBOperate.DoSqlString("Insert into maxnum Values('" + SqlEscape(ClsOverallVar.GetUserOfficelogo()) + "','0401','" + SqlEscape(strvouchid) + "')");
                 // For each account this keeps only its latest ricemasterdetail row (highest
                 // acrunid), and only while grain (numhj) or amount (amount1hj) remains. Each row

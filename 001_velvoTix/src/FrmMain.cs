@@ -17,8 +17,92 @@ using RibbonStyle;
 
 namespace velvoTix
 {
-    public partial class FrmMain : Form
+    public partial class FrmMainN : Form
     {
+        //当前储户
+        public static string s_dealinglogo = "0";
+        public static string s_bankaccount = "";
+        public static string s_dealingname = "";
+        public static string s_pwd = "";
+        //代办员
+        public static string s_dby = "0";
+        public static string s_dbyname = "";
+        //自由按钮
+        private List<Control> controlList = new List<Control>();
+
+        public FrmMainN()
+        {
+            InitializeComponent();
+        }
+
+        private void FrmMainN_Load(object sender, EventArgs e)
+        {
+            label_office.Text = ClsOverallVar.GetUserOfficeName();
+            BindButtons();
+            ShowNotice();
+        }
+
+        #region 最新公告
+        private void ShowNotice()
+        {
+            DataTable dt = DBOperate.GetDataTableBySql("select top 1 noticelogo,title from notice order by ntime desc,noticelogo desc");
+            lklLSGG.Text = dt.Rows.Count == 0 ? "" : dt.Rows[0]["title"].ToString();
+            lklLSGG.Tag = dt.Rows.Count == 0 ? "" : dt.Rows[0]["noticelogo"].ToString();
+        }
+        #endregion
+
+        #region 单证查询 流水账 储户等级
+        private void 单证查询ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowMdiChild<FrmDZCX>();
+        }
+
+        private void 流水账ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowMdiChild<FrmLSZ>();
+        }
+
+        private void 储户等级ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowMdiChild<FrmCHDJ>();
+        }
+
+        private void ShowMdiChild<T>() where T : Form, new()
+        {
+            panel_JM.Visible = false;
+            panel_Top.Visible = false;
+            foreach (Form childForm in MdiChildren)
+            {
+                if (childForm is T)
+                {
+                    childForm.Focus();
+                    return;
+                }
+            }
+            Form f = new T();
+            f.MdiParent = this;
+            f.Show();
+        }
+        #endregion
+
+        #region 借款 定期互助金
+        private void 借款ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!getInfo())
+                return;
+            Form f = new FrmJK("", 0);
+            f.ShowDialog();
+        }
+
+        private void 定期互助金ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (!getInfo())
+                return;
+            Form f = new FrmDQHZJ("", 0);
+            f.ShowDialog();
+        }
+        #endregion
+
         #region frm函数
         #region 窗体附带函数
         #region 绑定自由按钮
@@ -38,7 +122,7 @@ namespace velvoTix
                 ctl.Dispose();
             }
             controlList.Clear();
-            ComponentResourceManager res = new ComponentResourceManager(typeof(FrmMain));
+            ComponentResourceManager res = new ComponentResourceManager(typeof(FrmMainN));
             DataTable dt = DBOperate.GetDataTableBySql("select * from freebutton where fbtype=1 and userlogo=" + ClsOverallVar.GetUserID());
             // A user with no buttons of their own gets the shared set stored under userlogo -1. If
             // that is empty too, the panel stays empty.
@@ -489,328 +573,57 @@ namespace velvoTix
         #endregion
 
         #region 冻挂处理
-        private void 冻挂处理ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (!ClsDataContact.getQX("209500"))
-            {
-                MessageBox.Show("您没有权限执行此操作");
-                return;
-            }
-
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmDGCL)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmDGCL frmfrmdonghua = new FrmDGCL();
-            frmfrmdonghua.MdiParent = this;
-            frmfrmdonghua.Show();
-
-
-           
-        }
         #endregion
 
         #region 退出系统
-        private void 退出系统ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
         #endregion
 
         #region CommandLink 事件
-        private void commandLink11_MouseDown(object sender, MouseEventArgs e)
-        {
-            CommandLink btn = (CommandLink)sender;
-            showCommandLinkColor(btn, 3);
-        }
-        //方法 showCommandLinkColor
-        private void showCommandLinkColor(CommandLink btn, int i_Temp)
-        {
-            // Called with 1 on mouse enter, 2 on leave and 3 on mouse down. State 3 changes only
-            // the colour and keeps whatever image is current; any other value changes nothing.
-            if (i_Temp == 1)
-            {
-                btn.ForeColor = Color.Blue;
-                btn.Image = global::velvoTix.Properties.Resources._22;
-            }
-            else if (i_Temp == 2)
-            {
-                btn.ForeColor = Color.Black;
-                btn.Image = global::velvoTix.Properties.Resources._32;
-            }
-            else if (i_Temp == 3)
-            {
-                btn.ForeColor = Color.Navy;
-            }
-        }
 
-        private void commandLink11_MouseEnter(object sender, EventArgs e)
-        {
-            CommandLink btn = (CommandLink)sender;
-            showCommandLinkColor(btn, 1);
-        }
 
-        private void commandLink11_MouseLeave(object sender, EventArgs e)
-        {
-            CommandLink btn = (CommandLink)sender;
-            showCommandLinkColor(btn, 2);
-        }
 
         #endregion
 
         #region RibbonMenuButton 事件
-        //方法 ribbonMenuButton1 
-        private void ribbonMenuButton1_MouseDown(object sender, MouseEventArgs e)
-        {
-            RibbonMenuButton btn = (RibbonMenuButton)sender;
-            showRibbonMenuButtonColor(btn, 3);
-        }
-        //方法 showRibbonMenuButtonColor
-        private void showRibbonMenuButtonColor(RibbonMenuButton btn, int i_Temp)
-        {
-            // Same states as for CommandLink: the image limit grows to 100 on mouse enter, settles
-            // at 90 on leave and sits at 95 while pressed.
-            if (i_Temp == 1)
-            {
-                btn.ForeColor = Color.Blue;
-                btn.MaxImageSize = new Point(100, 100);
-            }
-            else if (i_Temp == 2)
-            {
-                btn.ForeColor = Color.Black;
-                btn.MaxImageSize = new Point(90, 90);
-            }
-            else if (i_Temp == 3)
-            {
-                btn.ForeColor = Color.Navy;
-                btn.MaxImageSize = new Point(95, 95);
-            }
-        }
 
-        private void ribbonMenuButton1_MouseEnter(object sender, EventArgs e)
-        {
-            RibbonMenuButton btn = (RibbonMenuButton)sender;
-            showRibbonMenuButtonColor(btn, 1);
-        }
 
-        private void ribbonMenuButton1_MouseLeave(object sender, EventArgs e)
-        {
-            RibbonMenuButton btn = (RibbonMenuButton)sender;
-            showRibbonMenuButtonColor(btn, 2);
-        }
 
         #endregion
 
         #region 菜单按钮事件
-        //交班轧帐
-        private void commandLink11_Click(object sender, EventArgs e)
-        {
-            // These wrappers pass the menu item as sender so the handler runs exactly as if the
-            // menu had been clicked.
-            交班轧帐ToolStripMenuItem_Click(交班轧帐ToolStripMenuItem, e);
-        }
 
-        //接班
-        private void commandLink1_Click(object sender, EventArgs e)
-        {
-            接班ToolStripMenuItem_Click(接班ToolStripMenuItem, e);
-        }
 
-        //现金轧帐
-        private void commandLink7_Click(object sender, EventArgs e)
-        {
-            现金轧帐ToolStripMenuItem_Click(现金轧帐ToolStripMenuItem, e);
-        }
 
-        //单证查询
-        private void commandLink3_Click(object sender, EventArgs e)
-        {
-            单证查询ToolStripMenuItem_Click(单证查询ToolStripMenuItem, e);
-        }
 
-        //单据管理
-        private void commandLink6_Click(object sender, EventArgs e)
-        {
-            单据管理ToolStripMenuItem_Click_1(单据管理ToolStripMenuItem, e);
-        }
 
-        //流水账
-        private void commandLink2_Click(object sender, EventArgs e)
-        {
-            流水账ToolStripMenuItem_Click(流水账ToolStripMenuItem, e);
-        }
 
-        //主住局账
-        private void commandLink4_Click(object sender, EventArgs e)
-        {
-            toolStripMenuItem12_Click(toolStripMenuItem12, e);
-        }
-        //取款
-        private void ribbonMenuButton1_Click(object sender, EventArgs e)
-        {
-            toolStripMenuItem6_Click_1(toolStripMenuItem6, e);
-        }
-        //储种
-        private void ribbonMenuButton2_Click(object sender, EventArgs e)
-        {
-            toolStripMenuItem10_Click_1(toolStripMenuItem10, e);
-        }
-        //贷款
-        private void ribbonMenuButton3_Click(object sender, EventArgs e)
-        {
-            toolStripMenuItem9_Click(toolStripMenuItem9, e);
-        }
     
-        //借款
-        private void ribbonMenuButton7_Click(object sender, EventArgs e)
-        {
-            toolStripMenuItem11_Click_1(toolStripMenuItem11, e);
-        }
 
 
 
 
 
-        private void ribbonMenuButton8_Click(object sender, EventArgs e)
-        {
-            借款ToolStripMenuItem_Click(借款ToolStripMenuItem, e);
-        }
 
 
 
-        private void ribbonMenuButton4_Click(object sender, EventArgs e)
-        {
-            定期互助金ToolStripMenuItem_Click(定期互助金ToolStripMenuItem, e);
-        }
 
 
-        private void ribbonMenuButton6_Click(object sender, EventArgs e)
-        {
-            toolStripMenuItem4_Click(toolStripMenuItem4, e);
-        }
 
-        private void ribbonMenuButton5_Click(object sender, EventArgs e)
-        {
-            toolStripMenuItem5_Click_1(toolStripMenuItem5, e);
-        }
         #endregion
 
         #region 定时器事件
-        //方法 Timer1 Tick
-        private void timer1_Tick(object sender, EventArgs e)
-        {
-            // Runs on every tick while no MDI child is open, so ShowNotice is called repeatedly,
-            // not just once.
-            if (MdiChildren.Length == 0)
-            {
-                panel_Top.Visible = true;
-                panel_JM.Visible = true;
-                ShowNotice();
-            }
-        }
         #endregion
 
         #region 客户往来明细事件
-        private void 客户往来明细ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmKHLS)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue; 
-            }
-            FrmKHLS frmfrmKHLS = new FrmKHLS();
-            frmfrmKHLS.MdiParent = this;
-            frmfrmKHLS.Show();
- 
-        }
         #endregion
 
         #region 凭证录入
-        private void 凭证录入ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                string strSQL = "select costcalc from Functionstate  where officelogo=11";
-                DataTable dtr = DBOperate.GetDataTableBySql(strSQL);
-                // Voucher entry opens only while costcalc reads "0"; the handover handler holds it
-                // at 1 while its dialog is open.
-                if (dtr.Rows[0]["costcalc"].ToString() == "0")
-                {
-                    FrmACvouch ava = new FrmACvouch();
-                    ava.type = 1;
-                    // Shown without an MDI parent, so this window does not count toward
-                    // MdiChildren and does not keep the start panels hidden.
-                    ava.Show();
-                }
-                else
-                    MessageBox.Show("您现在不能录入凭证！");
-            }
-            catch(Exception ex)
-            {
-                // A missing Functionstate row makes Rows[0] throw. The exception text is shown
-                // first, then the not-initialised message.
-                MessageBox.Show(ex.Message);
-                MessageBox.Show("系统未初始化，不能进行止操作！");
-                return;
-            }
-        }
         #endregion
 
         #region 活期利息支付
-        private void 活期利息支付查询ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmLXCX)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmLXCX frmfrmKHLS = new FrmLXCX();
-            frmfrmKHLS.MdiParent = this;
-            frmfrmKHLS.Show();
-        }
         #endregion
 
         #region 银行转账记录查询
-        private void 银行转账记录查询ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmYHZZB)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmYHZZB frmfrmLSZB = new FrmYHZZB();
-            frmfrmLSZB.MdiParent = this;
-            frmfrmLSZB.Show();
-        }
         #endregion
         #region 股金支出
         private void 股金支出ToolStripMenuItem_Click(object sender, EventArgs e)
@@ -833,236 +646,42 @@ namespace velvoTix
         #region 帮助文档事件
        
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            ribbonMenuButton1.Focus();
-            try
-            {
-                // The file name is relative, so the help file is looked up from the current
-                // working directory. A failed launch shows the not-found message.
-                Process.Start("合作社帮助文档.chm");
-            }
-            catch
-            {
-                MessageBox.Show("未找到帮助文件");
 
-            }
-        }
 
-        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            ribbonMenuButton1.Focus();
-            Process.Start("http://wpa.qq.com/msgrd?V=1&Uin=10000&Site=www.support.example&Menu=yes");
-        }
 
-        private void linkLabel3_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            ribbonMenuButton1.Focus();
-            Process.Start("http://www.vendor.example");
-        }
-
-        private void toolStripMenuItem8_Click_1(object sender, EventArgs e)
-        {
-            ribbonMenuButton1.Focus();
-            try
-            {
-                Process.Start("合作社帮助文档.chm");
-            }
-            catch
-            {
-                MessageBox.Show("未找到帮助文件");
-
-            }
-        }
         #endregion
 
-        private void panel2_Paint(object sender, PaintEventArgs e)
-        {
-
-        }
 
         #region 自由按钮设置
-        private void toolStripMenuItem13_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmFreeButton)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmFreeButton fm = new FrmFreeButton(menuStrip1,this);
-            fm.MdiParent = this;
-            fm.Show();
-        }
         #endregion
         #region 赠品即时库存
-        private void 赠品即时库存ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmJSKC)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmJSKC fm = new FrmJSKC();
-            fm.MdiParent = this;
-            fm.Show();
-        }
 
         #endregion
 
         #region 补贴管理
-        private void 补贴管理ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmDQFX)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmDQFX fm = new FrmDQFX();
-            fm.MdiParent = this;
-            fm.Show();
-        }
         #endregion
 
-        private void panel3_Paint(object sender, PaintEventArgs e)
-        {
-
-        }
 
         #region 督察管理
         #region 督察信息
-        private void 门店督察ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            FrmOperDCXX frmoperdcxx = new FrmOperDCXX("");
-            frmoperdcxx.ShowDialog();
-        }
         #endregion
         #region 督察管理
-        private void 督察信息查询ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmDCGL)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmDCGL fm = new FrmDCGL();
-            fm.MdiParent = this;
-            fm.Show();
-        }
         #endregion
         #endregion
 
         #region 公告管理
-        private void 公告管理ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmGGGL)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmGGGL fm = new FrmGGGL(0);
-            fm.MdiParent = this;
-            fm.Show();
-        }
         #endregion
 
         #region 最近公告事件
-        private void lklLSGG_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            // Tag holds the key passed to FrmOperGGGL. An empty Tag means there is nothing to
-            // open.
-            if (lklLSGG.Tag.ToString() != "")
-            {
-                FrmOperGGGL frmopergggl = new FrmOperGGGL(lklLSGG.Tag.ToString(), 1);
-                frmopergggl.ShowDialog();
-            }
 
-        }
-
-        private void linkLabel4_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                // The same applies to notices: an open FrmGGGL is reused whatever argument it was
-                // created with, so this link may bring up the window created with 0 instead of a
-                // new one with 1.
-                if (childForm is FrmGGGL)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmGGGL fm = new FrmGGGL(1);
-            fm.MdiParent = this;
-            fm.Show();
-        }
         #endregion
 
         #region 储户退社
-        private void 储户退社ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            FrmRSTH frmth = new FrmRSTH("",-1);
-            frmth.ShowDialog();
-        }
         #endregion
 
         #region men
-        private void ribbonMenuButton11_Click(object sender, EventArgs e)
-        {
-            储户等级ToolStripMenuItem_Click(sender,e);
-        }
 
-        private void ribbonMenuButton12_Click(object sender, EventArgs e)
-        {
-            // The shift and balancing checks apply only when 储户退社 is reached through this button;
-            // the menu item handler itself does not call getInfo.
-            if (!getInfo())
-                return;
-            储户退社ToolStripMenuItem_Click(sender, e);
-        }
 
-        private void ribbonMenuButton13_Click(object sender, EventArgs e)
-        {
-            补贴管理ToolStripMenuItem_Click(sender, e);
-        }
 
         private void 数据导入ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1070,76 +689,15 @@ namespace velvoTix
             frmsjdr.ShowDialog();
         }
 
-        private void 特殊功能ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-
-        }
         #endregion
 
         #region 代办员管理
-        private void 代办员管理ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            panel_Top.Visible = false;
-            panel_JM.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmUserDB)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmUserDB fm = new FrmUserDB();
-            fm.MdiParent = this;
-            fm.Show();
-        }
         #endregion
 
         #region 客户账户挂帐查询
-        private void ribbonMenuButton14_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                // The check is by type only. If a FrmJXXH opened from the account-query menu is
-                // already open, it is focused and no window with type "1" is created.
-                if (childForm is FrmJXXH)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmJXXH fm = new FrmJXXH();
-            fm.type = "1";
-            fm.MdiParent = this;
-            fm.Show();
-        }
         #endregion
 
         #region 账户查询
-        private void 结算账户业务处理ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            panel_JM.Visible = false;
-            panel_Top.Visible = false;
-            foreach (System.Windows.Forms.Form childForm in MdiChildren)
-            {
-                if (childForm is FrmJSDJCK)
-                {
-                    childForm.Focus();
-                    return;
-                }
-                else
-                    continue;
-            }
-            FrmJSDJCK fm = new FrmJSDJCK();
-            fm.MdiParent = this;
-            fm.Show();
-        }
         #endregion
         #endregion
         #endregion

@@ -6,9 +6,7 @@ using System.IO.Ports;
 using System.Management;
 using System.Text;
 using System.Windows.Forms;
-using CodeVendor.Controls;
 using velvoTix.DBOperation;
-using RibbonMenuButtonControl;
 
 namespace velvoTix {
     public partial class FrmMainN : Form {
@@ -212,6 +210,10 @@ namespace velvoTix {
         #endregion
 
         #region 读卡
+        //读卡器: 端口, 模式, 磁道数据, 卡号, 读取次数, 超时(毫秒); 返回 0 为成功
+        [System.Runtime.InteropServices.DllImport("cardreader.dll")]
+        private static extern int readcard(int port, int mode, StringBuilder data1, StringBuilder data2, int times, int timeout);
+
         private void button3_Click(object sender, EventArgs e) {
             // This sends ESC % B to the serial port mmqcom before reading from the card reader on
             // ctkcom. The port is opened and closed around each write.
@@ -725,7 +727,7 @@ namespace velvoTix {
                 MessageBox.Show("无储户信息，不可以进行操作"); return;
             }
 
-            FrmL_WareSale frmLYz = new FrmL_WareSale("");
+            FrmL_WareSale2 frmLYz = new FrmL_WareSale2("");
             frmLYz.ShowDialog();
 
 

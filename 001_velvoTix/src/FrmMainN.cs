@@ -155,7 +155,7 @@ namespace velvoTix
 
         private void commandLink6_Click(object sender, EventArgs e)
         {
-            单据管理ToolStripMenuItem_Click_1(单据管理ToolStripMenuItem, e);
+            单据管理ToolStripMenuItem1_Click(单据管理ToolStripMenuItem, e);
 
         }
 
@@ -578,10 +578,6 @@ namespace velvoTix
         }
         #endregion
 
-        private void 数据导入ToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-
-        }
 
         private void 特殊功能ToolStripMenuItem_Click(object sender, EventArgs e)
         {

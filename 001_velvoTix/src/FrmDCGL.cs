@@ -1,0 +1,22 @@
+// 督察信息查询: the screen of this window is not in this part of the program; it opens as a plain
+// window of its caption.
+using System.Windows.Forms;
+
+namespace velvoTix
+{
+    public class FrmDCGL : Form
+    {
+        public FrmDCGL()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Name = "FrmDCGL";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "督察信息查询";
+        }
+    }
+}

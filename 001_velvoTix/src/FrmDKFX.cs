@@ -1,0 +1,22 @@
+// 贷款发放: the screen of this window is not in this part of the program; it opens as a plain
+// window of its caption.
+using System.Windows.Forms;
+
+namespace velvoTix
+{
+    public class FrmDKFX : Form
+    {
+        public FrmDKFX()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Name = "FrmDKFX";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "贷款发放";
+        }
+    }
+}

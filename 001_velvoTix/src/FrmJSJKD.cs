@@ -1,0 +1,22 @@
+// 结算缴款单: the screen of this window is not in this part of the program; it opens as a plain
+// window of its caption.
+using System.Windows.Forms;
+
+namespace velvoTix
+{
+    public class FrmJSJKD : Form
+    {
+        public FrmJSJKD(string strID, int intTemp)
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Name = "FrmJSJKD";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "结算缴款单";
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// 流水账: the screen of this window is not in this part of the program; it opens as a plain
+// window of its caption.
+using System.Windows.Forms;
+
+namespace velvoTix
+{
+    public class FrmLSZ : Form
+    {
+        public FrmLSZ()
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Name = "FrmLSZ";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "流水账";
+        }
+    }
+}

@@ -1,0 +1,22 @@
+// 流动分红型储粮: the screen of this window is not in this part of the program; it opens as a plain
+// window of its caption.
+using System.Windows.Forms;
+
+namespace velvoTix
+{
+    public class FrmL_HQCK : Form
+    {
+        public FrmL_HQCK(string strID, int intTemp)
+        {
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.Name = "FrmL_HQCK";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "流动分红型储粮";
+        }
+    }
+}

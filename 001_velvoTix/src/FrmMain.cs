@@ -173,8 +173,20 @@ namespace velvoTix
              CommandLink cmd=sender as CommandLink;
              // Find with true also searches nested drop-down items. The first match is used, and a
              // Tag that matches no item makes the [0] index throw.
-             ToolStripMenuItem tsm = ((ToolStripMenuItem)this.menuStrip1.Items.Find(cmd.Tag.ToString(), true)[0]);
+             ToolStripMenuItem tsm = FindMenuItem(cmd.Tag.ToString());
              tsm.PerformClick();
+        }
+
+        // Mono's Items.Find(name, true) does not look into the drop-downs, so each menu is searched.
+        private ToolStripMenuItem FindMenuItem(string name)
+        {
+            foreach (ToolStripMenuItem top in this.menuStrip1.Items)
+            {
+                ToolStripItem[] found = top.DropDownItems.Find(name, true);
+                if (found.Length > 0)
+                    return (ToolStripMenuItem)found[0];
+            }
+            return (ToolStripMenuItem)this.menuStrip1.Items.Find(name, true)[0];
         }
         #endregion
         #endregion

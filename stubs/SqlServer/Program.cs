@@ -1,7 +1,8 @@
 // SQL Server stand-in: listens on a loopback port and serves the SQLite database made from the
 // product's T-SQL schema script.
 //   dotnet SqlServer.dll --port 14330 --db velvoTix.db --schema 001_velvoTix/sql/velvoTix.sql
-// A new database file is created from the script when --db does not exist yet.
+// A new database file is created from the script when --db does not exist yet. With
+// --stdin exit it stops when its standard input closes (the tests' parent process ends).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +34,8 @@ namespace SqlServerStandIn
             TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(opt["port"]));
             listener.Start();
             Console.WriteLine("listening on 127.0.0.1," + opt["port"] + " (" + db + ")");
+            if (opt.ContainsKey("stdin") && opt["stdin"] == "exit")
+                new Thread(() => { Console.In.ReadToEnd(); Environment.Exit(0); }) { IsBackground = true }.Start();
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();

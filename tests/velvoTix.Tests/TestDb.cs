@@ -35,8 +35,8 @@ namespace velvoTix.Tests
             Port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             server = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(Root, "stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll") + "\" --port " + Port
-                + " --db \"" + Path.Combine(Folder, "velvoTix.db") + "\" --schema \"" + Path.Combine(Root, "001_velvoTix/sql/velvoTix.sql") + "\"")
-            { UseShellExecute = false, RedirectStandardOutput = true });
+                + " --db \"" + Path.Combine(Folder, "velvoTix.db") + "\" --schema \"" + Path.Combine(Root, "001_velvoTix/sql/velvoTix.sql") + "\" --stdin exit")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
             server.StandardOutput.ReadLine();
             IniFile = Path.Combine(Folder, "DataOperate.ini");
             File.WriteAllText(IniFile, "[DATA]\nIP=127.0.0.1," + Port + "\nID=sa\nPWD=velvoTix\nNAME=velvoTix\nPattern=1\n[Sys]\nUserLogo=1\n");

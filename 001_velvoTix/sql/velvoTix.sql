@@ -485,8 +485,7 @@ CREATE TABLE dealing (
 GO
 CREATE TABLE Userdealing (
     userlogo int NULL,
-    dealinglogo int NULL,
-    state int NULL
+    dealinglogo int NULL
 )
 GO
 CREATE TABLE stockvouch (

@@ -560,7 +560,7 @@ namespace velvoTix
 						ls_waresortname = ls_waresortname + "'" + SqlText(s_WareArray[i].Trim()) + "',";
 					}
 
-					showlsvInfo("select  S.num as Snum, W.wareID ,W.wareName ,R.waresortname,W.specification,(select unitname from unitab where unitID=W.CommonUnit) as CommonUnit,T.whName,S.LotNo,S.Period  from ware W,whTab T ,waresort R,Stockbalreal S where S.warelogo=W.warelogo and S.whlogo=T.whlogo and  R.waresortlogo=W.waresortlogo " +
+					showlsvInfo("select isnull((select wareprice from wareprice w where w.warelogo=s.warelogo and priceid=3),0) as  price3,S.num as Snum, W.wareID ,W.wareName ,R.waresortname,W.specification,(select unitname from unitab where unitID=W.CommonUnit) as CommonUnit,T.whName,S.LotNo,S.Period  from ware W,whTab T ,waresort R,Stockbalreal S where S.warelogo=W.warelogo and S.whlogo=T.whlogo and  R.waresortlogo=W.waresortlogo " +
 					" and (W.wareName like '%" + SqlText(wareLogo.Text) + "%' or '" + SqlText(wareLogo.Text.Trim()) + "'='') " +
 					"and (R.waresortname in (" + ls_waresortname.TrimEnd(',') + ") or '" + SqlText(waresortname.Text.Trim()) + "'='') and (T.whName = '" + SqlText(whlogo.Text) + "' or '" + SqlText(whlogo.Text.Trim()) + "'='--显示全部--') and " +
 					" ((select dealingname from dealing where dealinglogo=S.dealinglogo)='" + SqlText(dealinglogo.Text) + "' or '" + SqlText(dealinglogo.Text.Trim()) + "'='--显示全部--') " +

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace velvoTix.Tests
+{
+    public class VoucherTests : IDisposable
+    {
+        private readonly TestDb db = new TestDb();
+        private readonly FrmMainN main;
+
+        public VoucherTests()
+        {
+            db.Exec("insert into Functionstate(fsname,officelogo,costcalc) values('',11,0)");
+            db.Exec("insert into ACCT(AClogo,ACID,ACName,HAC,proj,DC,Detail,state) values(1,'1001','现金','0','0','1','1','1'),(2,'2001','股金','0','0','2','0','1'),(3,'200101','个人股金','2','0','2','1','1')");
+            db.Exec("insert into office(officelogo,officeID,officeName,officecharacter,state) values(12,'0012','东村分社','0',0)");
+            main = new FrmMainN();
+            Dialogs.Run(() => { main.Show(); Dialogs.Pump(); });
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.OfType<FrmACvouch>().ToList()) f.Dispose();
+            main.Close();
+            main.Dispose();
+            db.Dispose();
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        private FrmACvouch Open()
+        {
+            MainWindowTests.Click(main, "凭证录入ToolStripMenuItem");
+            return Application.OpenForms.OfType<FrmACvouch>().Last();
+        }
+
+        // one line by the account drop-down, one by F5 and FrmACCT, then the totals as leaving a cell computes them
+        private void TwoLines(FrmACvouch v, string debit, string credit)
+        {
+            DataGridView grid = Field<DataGridView>(v, "dataGridView1");
+            ComboBox acct = Field<ComboBox>(v, "comboBoxACCT");
+            grid.CurrentCell = grid["Column2", 0];
+            Call(v, "comboBoxACCT_DropDown", acct, EventArgs.Empty);
+            acct.SelectedIndex = acct.Items.Cast<object>().ToList().FindIndex(o => o.ToString().StartsWith("1001|"));
+            grid["Column1", 0].Value = "收股金";
+            grid["Debit", 0].Value = debit;
+            grid["Credit", 0].Value = "";
+            Call(v, "dataGridView_Add");
+            grid.CurrentCell = grid["Column2", 1];
+            Dialogs.Run(() => Call(v, "FrmACvouch_KeyDown", null, new KeyEventArgs(Keys.F5)), onForm: f =>
+            {
+                if (!(f is FrmACCT)) return false;
+                ListView list = f.Controls.OfType<ListView>().Single();
+                list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "200101").Selected = true;
+                f.BeginInvoke((Action)f.Controls.OfType<Button>().Single().PerformClick);
+                return true;
+            });
+            grid["Column1", 1].Value = "收股金";
+            grid["Credit", 1].Value = credit;
+            Totals(v);
+        }
+
+        private static void Totals(FrmACvouch v)
+        {
+            DataGridView grid = Field<DataGridView>(v, "dataGridView1");
+            foreach (string column in new[] { "Debit", "Credit" })
+                Call(v, "dataGridView1_CellValidated", grid, new DataGridViewCellEventArgs(grid.Columns[column].Index, 0));
+        }
+
+        private List<string> Save(FrmACvouch v)
+        {
+            return Dialogs.Run(() => Field<ToolStripButton>(v, "toolStripButton1").PerformClick());
+        }
+
+        [Fact]
+        public void Saves_a_balanced_voucher_with_the_next_number_and_previews_it()
+        {
+            FrmACvouch v = Open();
+            Assert.Equal("1", Field<TextBox>(v, "textBox3").Text);
+            Dialogs.Run(() => Call(v, "officename_DoubleClick", null, EventArgs.Empty), onForm: f =>
+            {
+                if (!(f is FrmOfficeOper)) return false;
+                f.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => i.Text == "12").Selected = true;
+                f.BeginInvoke((Action)f.Controls.OfType<Button>().Single().PerformClick);
+                return true;
+            });
+            Assert.Equal("东村分社", Field<TextBox>(v, "officename").Text);
+            TwoLines(v, "100", "60");
+            Assert.Equal(new[] { "借方、贷方合计不相等，不能保存！" }, Save(v));
+            Field<DataGridView>(v, "dataGridView1")["Credit", 1].Value = "100";
+            Totals(v);
+            Assert.Equal(new[] { "保存成功！" }, Save(v));
+            var head = db.Query("select VouchNum,EntryCount,DebitTotal,CreditTotal,officelogo from ACvouch").Rows[0];
+            Assert.Equal("1|2|100.00|100.00|12", string.Join("|", head.ItemArray));
+            Assert.Equal(new[] { "1|100.00|0.00", "3|0.00|100.00" },
+                db.Query("select AClogo,Debit,Credit from ACvouchD order by VouchEntry").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
+
+            FrmACvouch second = Open();
+            Assert.Equal("2", Field<TextBox>(second, "textBox3").Text);
+            Field<TextBox>(second, "textBox3").Text = "1";
+            TwoLines(second, "5", "5");
+            Assert.Equal(new[] { "本期间内已经存在相同的凭证字和凭证号" }, Save(second));
+
+            // the program reads its report layouts from its own folder, which under the test host is the host's
+            string rpt = System.IO.Path.Combine(Application.StartupPath, "rpt_ACvouch.rpt");
+            System.IO.File.Copy(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "rpt_ACvouch.rpt"), rpt, true);
+            FrmACvouch saved = new FrmACvouch { type = 2, Vouchlogo = db.Scalar("select Vouchlogo from ACvouch").ToString() };
+            string header = null;
+            int lines = 0;
+            var said = Dialogs.Run(() => { saved.Show(); Dialogs.Pump(); Field<ToolStripButton>(saved, "toolStripButton2").PerformClick(); }, onForm: f =>
+            {
+                if (!(f is Form5)) return false;
+                header = f.Controls.OfType<TextBox>().Single().Text;
+                lines = f.Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells[0].Value) == "收股金");
+                f.BeginInvoke((Action)f.Close);
+                return true;
+            });
+            System.IO.File.Delete(rpt);
+            Assert.Empty(said);
+            Assert.StartsWith(DateTime.Parse(Field<TextBox>(saved, "TimeBox").Text).ToString("yyyy-MM-dd"), DateTime.Parse(header.Split('\n')[0].Trim()).ToString("yyyy-MM-dd"));
+            Assert.Contains("记", header);
+            Assert.Equal(2, lines);
+            saved.Dispose();
+        }
+    }
+}

@@ -47,6 +47,7 @@ namespace velvoTix.Tests
         {
             // the PIN pad port com<mmqcom> is a pseudo-terminal, the card reader answers from card.txt
             string cwd = Environment.CurrentDirectory;
+            File.Delete(Path.Combine(cwd, "com0"));
             Process socat = Process.Start(new ProcessStartInfo("socat", "pty,link=" + Path.Combine(cwd, "com0") + ",raw,echo=0 pty,link=" + Path.Combine(db.Folder, "pinpad") + ",raw,echo=0") { UseShellExecute = false });
             try
             {
@@ -63,7 +64,8 @@ namespace velvoTix.Tests
             finally
             {
                 File.Delete(Path.Combine(cwd, "card.txt"));
-                socat.Kill();
+                Process.Start("kill", socat.Id.ToString()).WaitForExit();
+                socat.WaitForExit();
             }
         }
 

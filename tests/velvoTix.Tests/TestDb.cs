@@ -41,6 +41,9 @@ namespace velvoTix.Tests
             IniFile = Path.Combine(Folder, "DataOperate.ini");
             File.WriteAllText(IniFile, "[DATA]\nIP=127.0.0.1," + Port + "\nID=sa\nPWD=velvoTix\nNAME=velvoTix\nPattern=1\n[Sys]\nUserLogo=1\n");
             Assert.Equal("", Program.Login(IniFile));
+            // the depositor loaded in the main window is kept in static fields
+            FrmMainN.s_dealinglogo = "0";
+            FrmMainN.s_bankaccount = "";
         }
 
         private static string FindRoot()
@@ -103,6 +106,7 @@ namespace velvoTix.Tests
             List<string> texts = new List<string>();
             HashSet<Form> before = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             HashSet<Form> handled = new HashSet<Form>();
+            Dictionary<Form, int> waiting = new Dictionary<Form, int>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
             timer.Tick += delegate
             {
@@ -119,6 +123,13 @@ namespace velvoTix.Tests
                     }
                     else if (onForm != null && onForm(f))
                         handled.Add(f);
+                    else if (f.Modal && (waiting[f] = waiting.TryGetValue(f, out int n) ? n + 1 : 1) > 60)
+                    {
+                        // a window the test did not expect: closed, and named in the result
+                        handled.Add(f);
+                        texts.Add("unexpected window " + f.GetType().Name);
+                        f.Close();
+                    }
                 }
             };
             timer.Start();

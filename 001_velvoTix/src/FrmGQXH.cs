@@ -68,6 +68,62 @@ namespace velvoTix
             comboBox1_DropDown(sender, e);
         }
 
+        //新增: 写入 2031 销户单据 (待复核, state 2) 及其凭证分录
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            using (SqlConnection conn = new SqlConnection(DBOperate.GetConnectionString()))
+            {
+                conn.Open();
+                SqlTransaction tran = conn.BeginTransaction();
+                SqlCommand cmd = conn.CreateCommand();
+                cmd.Transaction = tran;
+                try
+                {
+                    cmd.CommandText = "insert into creditVouch(creditoperationID,creditVouchID,oldVouchID,vouchtypeid,IRUSER,dealinglogo,dealingcharacterid,operationID,officelogo,Castate,Vouchdate,Startdate,Endate,bankAccount,principal,IR,PR,BR,LR,toperationterm,toperationtermtype,text,userid,pwd,state)"
+                        + " select @id,creditVouchID,creditoperationID,'2031',IRUSER,dealinglogo,dealingcharacterid,operationID,@officelogo,@castate,@vouchdate,Startdate,Endate,bankAccount,@principal,@ir,@pr,@br,@lr,toperationterm,toperationtermtype,@text,@userid,pwd,2 from creditVouch where creditoperationID=@old";
+                    cmd.Parameters.AddWithValue("@id", creditoperationID.Text);
+                    cmd.Parameters.AddWithValue("@officelogo", s_bl_officelogo);
+                    cmd.Parameters.AddWithValue("@castate", s_kh_officelogo);
+                    cmd.Parameters.AddWithValue("@vouchdate", DateTime.Parse(orderDate.Text));
+                    cmd.Parameters.AddWithValue("@principal", double.Parse(principal.Text));
+                    cmd.Parameters.AddWithValue("@ir", double.Parse(LX.Text));
+                    cmd.Parameters.AddWithValue("@pr", double.Parse(HL.Text));
+                    cmd.Parameters.AddWithValue("@br", double.Parse(LXS.Text));
+                    cmd.Parameters.AddWithValue("@lr", double.Parse(btjs.Text));
+                    cmd.Parameters.AddWithValue("@text", text.Text);
+                    cmd.Parameters.AddWithValue("@userid", ClsOverallVar.UserRID);
+                    cmd.Parameters.AddWithValue("@old", stroldVouchID);
+                    cmd.ExecuteNonQuery();
+                    ComboBox[] pzz = { pzz1, pzz2, pzz3 }, jfkm = { jfkm1, jfkm2, jfkm3 }, dfkm = { dfkm1, dfkm2, dfkm3 };
+                    TextBox[] pzh = { pzh1, pzh2, pzh3 }, jzy = { jzy1, jzy2, jzy3 }, dzy = { dzy1, dzy2, dzy3 };
+                    cmd.CommandText = "insert into acvody(creditoperationID,pzz,pzh,dtext,ctext,dzy,czy) values(@id,@pzz,@pzh,@dtext,@ctext,@dzy,@czy)";
+                    for (int i = 0; i < 3; i++)
+                    {
+                        if (pzz[i].Text == "" && jfkm[i].Text == "" && dfkm[i].Text == "")
+                            continue;
+                        cmd.Parameters.Clear();
+                        cmd.Parameters.AddWithValue("@id", creditoperationID.Text);
+                        cmd.Parameters.AddWithValue("@pzz", pzz[i].Text);
+                        cmd.Parameters.AddWithValue("@pzh", pzh[i].Text);
+                        cmd.Parameters.AddWithValue("@dtext", jfkm[i].Text);
+                        cmd.Parameters.AddWithValue("@ctext", dfkm[i].Text);
+                        cmd.Parameters.AddWithValue("@dzy", jzy[i].Text);
+                        cmd.Parameters.AddWithValue("@czy", dzy[i].Text);
+                        cmd.ExecuteNonQuery();
+                    }
+                    tran.Commit();
+                }
+                catch (Exception ex)
+                {
+                    tran.Rollback();
+                    MessageBox.Show("保存失败:" + ex.Message);
+                    return;
+                }
+            }
+            MessageBox.Show("保存成功");
+            btnOk.Visible = false;
+        }
+
         //凭证字
         private void comboBoxACGroup_DropDown(object sender, EventArgs e)
         {

@@ -324,6 +324,7 @@ namespace SqlServerStandIn
             }
             catch (Exception ex)
             {
+                Console.Error.WriteLine("error: " + ex.Message + " in: " + sql);
                 byte[] e = Error(ex is SqliteException ? System.Text.RegularExpressions.Regex.Replace(ex.Message, @"^SQLite Error \d+: '(.*)'\.$", "$1") : ex.Message);
                 outp.Write(e, 0, e.Length);
                 failed = true;

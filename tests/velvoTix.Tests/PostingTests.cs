@@ -62,6 +62,21 @@ namespace velvoTix.Tests
             Assert.Equal(new[] { "3.10|3.10", "2.80|5.90" }, db.Query("select amount,balance from masterdetail where endstate=-3 order by acrunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
         }
 
+        [Fact]
+        public void Current_grain_deposits_earn_each_whole_month_once()
+        {
+            DateTime start = Today.AddMonths(-2).AddDays(-3);
+            db.Exec("insert into ricevouch(vouchid,vouchtypeid,bankaccount,dealinglogo,officelogo,utype,price,bl1,bl2,opertype,warename,ggxhname,startdate) values('R1','3001','L0000001',1,11,0,2.5,0.12,0,1,'小麦','一等',@p0)", start);
+            db.Exec("insert into ricemasterdetail(acrunid,dealinglogo,bankaccount,vouchid,runningtime,mtype,num1,numhj,amount1,amount1hj,amount2,amount2hj) values(1,1,'L0000001','R1',@p0,1,100,100,0,0,0,0)", start);
+            main = Show();
+            MainWindowTests.Click(main, "计算活期ToolStripMenuItem");
+            MainWindowTests.Click(main, "计算活期ToolStripMenuItem");
+            // 12 % a year on 100 kg: 1.00 a month
+            Assert.Equal(new[] { "2|1.00|1.00", "3|1.00|2.00" }, db.Query("select acrunid,amount1,amount1hj from ricemasterdetail where mtype=5 order by acrunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Equal(start.AddMonths(2).Date, db.Scalar("select max(runningtime) from ricemasterdetail where mtype=5"));
+            Assert.Equal(2, db.Scalar("select count(*) from yzt where vouchtypeid='1011' and sl='(利)1.00'"));
+        }
+
         private string Workbook(params string[][] rows)
         {
             string file = Path.Combine(db.Folder, Guid.NewGuid().ToString("N") + ".xlsx");

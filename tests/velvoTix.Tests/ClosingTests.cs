@@ -6,10 +6,8 @@ using Xunit;
 
 namespace velvoTix.Tests
 {
-    public class ClosingTests : IDisposable
+    public class ClosingTests : WindowTest
     {
-        private readonly TestDb db = new TestDb();
-        private readonly FrmMainN main;
         private static readonly DateTime Today = DateTime.Today;
 
         public ClosingTests()
@@ -23,17 +21,10 @@ namespace velvoTix.Tests
             db.Exec("insert into creditVouch(creditoperationID,creditVouchID,vouchtypeid,IRUSER,dealinglogo,operationID,officelogo,Vouchdate,Startdate,Endate,bankAccount,principal,IR,PR,toperationterm,toperationtermtype,state) values('D1','V1','2011','定期互助金',1,1,11,@p0,@p0,@p1,'A1',1000,0.03,0.01,1,1,9)", Today.AddYears(-1), Today);
             db.Exec("insert into mastertab(bankAccount,creditVouchID,dealinguserlogo,state) values('A1','V1',1,0)");
             db.Exec("insert into masterdetail(dealinguserlogo,bankaccount,acrunid,creditvouchid,runningtime,amount,balance,endstate) values(1,'A1',1,'V1',@p0,1000,1000,0)", Today.AddYears(-1));
-            main = new FrmMainN();
-            Dialogs.Run(() => { main.Show(); Dialogs.Pump(); });
+            main = ShowMain();
             WareSaleTests.LookUp(main, "6001");
         }
 
-        public void Dispose()
-        {
-            main.Close();
-            main.Dispose();
-            db.Dispose();
-        }
 
         private static Control Find(Form f, string name) { return f.Controls.Find(name, true).Single(); }
 

@@ -8,26 +8,17 @@ using Xunit;
 
 namespace velvoTix.Tests
 {
-    public class DepositorTests : IDisposable
+    public class DepositorTests : WindowTest
     {
-        private readonly TestDb db = new TestDb();
-        private readonly FrmMainN main;
 
         public DepositorTests()
         {
             db.Exec("insert into cardkindtab(cardkindID,cardkindname) values(1,'身份证')");
             db.Exec("insert into dealinguser(dealuserID,dealusername,sex,cardkindID,cardnum,address,minzu,officelogo,pwd,age,state) values('6001','张三',1,1,'110101','东村','汉',11,'1',0,9)");
             db.Exec("insert into creditVouch(creditoperationID,vouchtypeid,dealinglogo,officelogo,bankAccount,Vouchdate,state) values('K1','2081',1,11,'A1',@p0,9)", new DateTime(2020, 5, 6));
-            main = new FrmMainN();
-            Dialogs.Run(() => { main.Show(); Dialogs.Pump(); });
+            main = ShowMain();
         }
 
-        public void Dispose()
-        {
-            main.Close();
-            main.Dispose();
-            db.Dispose();
-        }
 
         private string Text(string name) { return main.Controls.Find(name, true).Single().Text; }
 

@@ -6,10 +6,8 @@ using Xunit;
 
 namespace velvoTix.Tests
 {
-    public class FreezeTests : IDisposable
+    public class FreezeTests : WindowTest
     {
-        private readonly TestDb db = new TestDb();
-        private readonly FrmMainN main;
         private FrmDGCL dgcl;
 
         public FreezeTests()
@@ -20,23 +18,11 @@ namespace velvoTix.Tests
             db.Exec("insert into mastertab(bankAccount,creditVouchID,dealinguserlogo,state) values('A2','V2',1,0)");
             db.Exec("insert into creditVouch(creditoperationID,bankAccount,vouchtypeid,dealinglogo,pwd,state) values('C1','A1','2081',1,'1',9)");
             db.Exec("insert into creditVouch(creditoperationID,bankAccount,vouchtypeid,dealinglogo,pwd,state) values('C2','A2','2081',1,'1',9)");
-            main = new FrmMainN();
-            Dialogs.Run(() => { main.Show(); Dialogs.Pump(); });
+            main = ShowMain();
             MainWindowTests.Click(main, "冻挂处理ToolStripMenuItem");
             dgcl = main.MdiChildren.OfType<FrmDGCL>().Single();
         }
 
-        public void Dispose()
-        {
-            main.Close();
-            main.Dispose();
-            db.Dispose();
-        }
-
-        private T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
 
         private System.Collections.Generic.List<string> Press(string button, string account, Func<Form, bool> onForm = null, DialogResult answer = DialogResult.Yes)
         {
@@ -54,7 +40,7 @@ namespace velvoTix.Tests
                 f.BeginInvoke((Action)(() =>
                 {
                     f.Controls.Find("principal", true).Single().Text = days;
-                    f.GetType().GetField("toolStripButton2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f).GetType().GetMethod("PerformClick").Invoke(f.GetType().GetField("toolStripButton2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f), null);
+                    Field<ToolStripButton>(f, "toolStripButton2").PerformClick();
                     if (!f.IsDisposed) f.Close();
                 }));
                 return true;

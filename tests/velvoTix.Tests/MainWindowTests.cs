@@ -7,23 +7,14 @@ using Xunit;
 
 namespace velvoTix.Tests
 {
-    public class MainWindowTests : IDisposable
+    public class MainWindowTests : WindowTest
     {
-        private readonly TestDb db = new TestDb();
-        private readonly FrmMainN main;
 
         public MainWindowTests()
         {
-            main = new FrmMainN();
-            Dialogs.Run(() => { main.Show(); Dialogs.Pump(); });
+            main = ShowMain();
         }
 
-        public void Dispose()
-        {
-            main.Close();
-            main.Dispose();
-            db.Dispose();
-        }
 
         internal static List<string> Click(FrmMainN f, string item, DialogResult answer = DialogResult.Yes, Func<Form, bool> onForm = null)
         {

@@ -8,10 +8,8 @@ using Xunit;
 
 namespace velvoTix.Tests
 {
-    public class PostingTests : IDisposable
+    public class PostingTests : WindowTest
     {
-        private readonly TestDb db = new TestDb();
-        private FrmMainN main;
         private static readonly DateTime Today = DateTime.Today;
 
         public PostingTests()
@@ -21,26 +19,13 @@ namespace velvoTix.Tests
             db.Exec("insert into acctdefault(frmname,aclogo) values('FrmYLCKz',1),('FrmYLCKj',1),('FrmYLCKd',3)");
         }
 
-        public void Dispose()
-        {
-            if (main != null) { main.Close(); main.Dispose(); }
-            db.Dispose();
-        }
-
-        private FrmMainN Show()
-        {
-            FrmMainN f = new FrmMainN();
-            Dialogs.Run(() => { f.Show(); Dialogs.Pump(); });
-            return f;
-        }
-
         [Fact]
         public void Showing_the_main_window_posts_the_due_insurance_subsidies_once()
         {
             db.Exec("insert into creditVouch(creditoperationID,vouchtypeid,IRUSER,dealinglogo,officelogo,bankAccount,PR,state) values('B1','1000','保险互助金',1,11,'A1',0.5,9)");
             db.Exec("insert into yljbtdate(creditoperationid,bankaccount,runningtime,state) values('B1','A1',@p0,0),('B1','A1',@p1,0),('B1','A1',@p2,0)", Today.AddMonths(-2), Today.AddMonths(-1), Today.AddMonths(1));
-            main = Show();
-            FrmMainN again = Show();
+            main = ShowMain();
+            FrmMainN again = ShowMain();
             again.Close();
             again.Dispose();
             Assert.Equal(new[] { "1|50.00|50.00", "2|50.00|100.00" }, db.Query("select acrunid,amount,balance from masterdetail where endstate=-4 order by acrunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
@@ -56,7 +41,7 @@ namespace velvoTix.Tests
             DateTime start = new DateTime(2026, 1, 1);
             db.Exec("insert into creditVouch(creditoperationID,vouchtypeid,dealinglogo,officelogo,bankAccount,principal,IR,Startdate,Endate,state) values('L1','2001',1,11,'A9',1000,0.036,@p0,@p1,9)", start, start.AddMonths(2));
             db.Exec("insert into jdbtdate(creditoperationid,bankaccount,runningtime,state) values('L1','A9',@p0,0),('L1','A9',@p1,0)", start, start.AddMonths(1));
-            main = Show();
+            main = ShowMain();
             MainWindowTests.Click(main, "计算贷款利息ToolStripMenuItem");
             // January has 31 days and February 28: 1000 × 0.036 / 360 × days
             Assert.Equal(new[] { "3.10|3.10", "2.80|5.90" }, db.Query("select amount,balance from masterdetail where endstate=-3 order by acrunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
@@ -68,7 +53,7 @@ namespace velvoTix.Tests
             DateTime start = Today.AddMonths(-2).AddDays(-3);
             db.Exec("insert into ricevouch(vouchid,vouchtypeid,bankaccount,dealinglogo,officelogo,utype,price,bl1,bl2,opertype,warename,ggxhname,startdate) values('R1','3001','L0000001',1,11,0,2.5,0.12,0,1,'小麦','一等',@p0)", start);
             db.Exec("insert into ricemasterdetail(acrunid,dealinglogo,bankaccount,vouchid,runningtime,mtype,num1,numhj,amount1,amount1hj,amount2,amount2hj) values(1,1,'L0000001','R1',@p0,1,100,100,0,0,0,0)", start);
-            main = Show();
+            main = ShowMain();
             MainWindowTests.Click(main, "计算活期ToolStripMenuItem");
             MainWindowTests.Click(main, "计算活期ToolStripMenuItem");
             // 12 % a year on 100 kg: 1.00 a month
@@ -118,7 +103,7 @@ namespace velvoTix.Tests
         public void Share_import_deposits_each_new_row_once()
         {
             db.Exec("insert into creditVouch(creditoperationID,creditVouchID,vouchtypeid,dealinglogo,officelogo,bankAccount,state) values('H1','V1','1011',1,11,'H6001',9),('H2','V2','1011',2,11,'H6002',9)");
-            main = Show();
+            main = ShowMain();
             string[] head = { "账号", "入股金额", "入股时间" };
             string file = Workbook(head, new[] { "6001", "100", "2026-12-01" }, new[] { "6002", "20.5", "2026-12-01" });
             Assert.Equal(new[] { "导入数据2行" }, Import(file));

@@ -5,23 +5,14 @@ using Xunit;
 
 namespace velvoTix.Tests
 {
-    public class ShiftTests : IDisposable
+    public class ShiftTests : WindowTest
     {
-        private readonly TestDb db = new TestDb();
-        private readonly FrmMainN main;
 
         public ShiftTests()
         {
-            main = new FrmMainN();
-            Dialogs.Run(() => { main.Show(); Dialogs.Pump(); });
+            main = ShowMain();
         }
 
-        public void Dispose()
-        {
-            main.Close();
-            main.Dispose();
-            db.Dispose();
-        }
 
         private static bool Confirm(Form f)
         {
@@ -35,8 +26,7 @@ namespace velvoTix.Tests
         [Fact]
         public void Take_over_hand_over_and_cash_balancing()
         {
-            string business = "客户往来明细ToolStripMenuItem";
-            // a business menu that checks the shift: 代办员 needs none, 结算缴款单 does
+            // 结算缴款单 is a business menu that checks the shift
             Assert.Equal(new[] { "尚未接班" }, MainWindowTests.Click(main, "结算缴款单ToolStripMenuItem"));
             Assert.Equal(new[] { "确定要进行接班操作?", "接班成功" }, MainWindowTests.Click(main, "接班ToolStripMenuItem"));
             string today = DateTime.Now.ToString("yyyyMMdd");

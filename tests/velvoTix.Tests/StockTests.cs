@@ -8,10 +8,8 @@ using Xunit;
 
 namespace velvoTix.Tests
 {
-    public class StockTests : IDisposable
+    public class StockTests : WindowTest
     {
-        private readonly TestDb db = new TestDb();
-        private readonly FrmMainN main;
         private readonly FrmJSKC stock;
 
         public StockTests()
@@ -22,22 +20,15 @@ namespace velvoTix.Tests
             db.Exec("insert into ware(warelogo,wareID,wareName,specification,CommonUnit,waresortlogo,warecharacter,state) values(1,'W1','面粉','25kg',1,1,1,0),(2,'W2','大米','10kg',1,1,1,0)");
             db.Exec("insert into wareprice(warelogo,priceid,wareprice) values(1,3,60),(2,3,45.5)");
             db.Exec("insert into Stockbalreal(warelogo,whlogo,dealinglogo,num,LotNo,Period) values(1,1,0,10,'',@p0),(2,1,0,4,'',@p0)", new DateTime(1900, 1, 1));
-            main = new FrmMainN();
-            Dialogs.Run(() => { main.Show(); Dialogs.Pump(); });
+            main = ShowMain();
             MainWindowTests.Click(main, "物资库存ToolStripMenuItem");
             stock = main.MdiChildren.OfType<FrmJSKC>().Single();
         }
 
-        public void Dispose()
-        {
-            main.Close();
-            main.Dispose();
-            db.Dispose();
-        }
 
         private T Field<T>(string name)
         {
-            return (T)typeof(FrmJSKC).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(stock);
+            return Field<T>(stock, name);
         }
 
         private string[] Rows()

@@ -96,6 +96,34 @@ namespace velvoTix.Tests
     }
 
     /// <summary>
+    /// A test of the counter program's windows: a fresh database, and the main window once shown.
+    /// </summary>
+    public abstract class WindowTest : IDisposable
+    {
+        protected readonly TestDb db = new TestDb();
+        protected FrmMainN main;
+
+        /// <summary>Shows a new main window and lets its Load and Shown handlers run.</summary>
+        protected static FrmMainN ShowMain()
+        {
+            FrmMainN f = new FrmMainN();
+            Dialogs.Run(() => { f.Show(); Dialogs.Pump(); });
+            return f;
+        }
+
+        protected static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        public virtual void Dispose()
+        {
+            if (main != null) { main.Close(); main.Dispose(); }
+            db.Dispose();
+        }
+    }
+
+    /// <summary>
     /// Runs an action of the program and answers the modal windows it opens: each message box is
     /// answered and its text kept; any other new window is handed to onForm, which closes it.
     /// </summary>

@@ -7,31 +7,21 @@ using Xunit;
 
 namespace velvoTix.Tests
 {
-    public class VoucherTests : IDisposable
+    public class VoucherTests : WindowTest
     {
-        private readonly TestDb db = new TestDb();
-        private readonly FrmMainN main;
 
         public VoucherTests()
         {
             db.Exec("insert into Functionstate(fsname,officelogo,costcalc) values('',11,0)");
             db.Exec("insert into ACCT(AClogo,ACID,ACName,HAC,proj,DC,Detail,state) values(1,'1001','现金','0','0','1','1','1'),(2,'2001','股金','0','0','2','0','1'),(3,'200101','个人股金','2','0','2','1','1')");
             db.Exec("insert into office(officelogo,officeID,officeName,officecharacter,state) values(12,'0012','东村分社','0',0)");
-            main = new FrmMainN();
-            Dialogs.Run(() => { main.Show(); Dialogs.Pump(); });
+            main = ShowMain();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             foreach (Form f in Application.OpenForms.OfType<FrmACvouch>().ToList()) f.Dispose();
-            main.Close();
-            main.Dispose();
-            db.Dispose();
-        }
-
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o);
+            base.Dispose();
         }
 
         private static object Call(object o, string name, params object[] args)

@@ -5,10 +5,8 @@ using Xunit;
 
 namespace velvoTix.Tests
 {
-    public class WareSaleTests : IDisposable
+    public class WareSaleTests : WindowTest
     {
-        private readonly TestDb db = new TestDb();
-        private readonly FrmMainN main;
 
         public WareSaleTests()
         {
@@ -18,16 +16,9 @@ namespace velvoTix.Tests
             db.Exec("insert into ricemasterdetail(acrunid,dealinglogo,bankaccount,vouchid,runningtime,mtype,num1,numhj,amount1,amount1hj,amount2,amount2hj) values(1,1,'L6001','R1',@p0,1,100,100,0,0,0,0)", DateTime.Today.AddMonths(-3));
             db.Exec("insert into riceoperation(rologo,opertype,warelogo,ggxhlogo,warename,ggxhname,bl1,bl2,utype,utypename,str1) values(1,5,7,8,'小麦','一等',25,2,30,'面粉','袋')");
             db.Exec("insert into wareprice(warelogo,priceid,wareprice) values(30,2,60)");
-            main = new FrmMainN();
-            Dialogs.Run(() => { main.Show(); Dialogs.Pump(); });
+            main = ShowMain();
         }
 
-        public void Dispose()
-        {
-            main.Close();
-            main.Dispose();
-            db.Dispose();
-        }
 
         internal static System.Collections.Generic.List<string> LookUp(FrmMainN main, string card)
         {

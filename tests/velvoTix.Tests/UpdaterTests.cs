@@ -74,5 +74,17 @@ namespace velvoTix.Tests
             Assert.True(File.Exists(marker));
             Assert.Equal("1.0", new ClsOperateIni(Path.Combine(bin, "DataOperate.ini")).IniReadValue("Type", "Version"));
         }
+
+
+        [Fact]
+        public void Escape_starts_the_program_and_closes()
+        {
+            在线升级.Form1.readDBInfo();
+            在线升级.Form1 form = new 在线升级.Form1();
+            form.GetType().GetMethod("Form1_KeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, new KeyEventArgs(Keys.Escape) });
+            Assert.True(form.IsDisposed);
+            for (int i = 0; i < 50 && !File.Exists(marker); i++) System.Threading.Thread.Sleep(100);
+            Assert.True(File.Exists(marker));
+        }
     }
 }

@@ -306,7 +306,6 @@ namespace SqlServerStandIn
         void Execute(string sql, Dictionary<string, object> ps, bool rpc)
         {
             MemoryStream outp = new MemoryStream();
-            long lastCount = 0;
             bool failed = false;
             try
             {
@@ -319,7 +318,6 @@ namespace SqlServerStandIn
                     }
                     byte[] d = DoneToken(rpc ? (byte)0xFF : (byte)0xFD, (ushort)(0x01 | (r.Count >= 0 ? 0x10 : 0)), r.Count < 0 ? 0 : r.Count, r.CurCmd);
                     outp.Write(d, 0, d.Length);
-                    lastCount = r.Count;
                 }
             }
             catch (Exception ex)

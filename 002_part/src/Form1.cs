@@ -91,10 +91,14 @@ namespace 在线升级
                 AP = Process.GetProcesses();
                 for (int i = 0; i < AP.Length; i++)
                 {
-                    if (AP[i].ProcessName == strprogramName)
+                    try
                     {
-                        AP[i].Kill();
+                        if (AP[i].ProcessName == strprogramName)
+                        {
+                            AP[i].Kill();
+                        }
                     }
+                    catch (InvalidOperationException) { }
                 }
 
                 //连接数据链接
@@ -121,13 +125,13 @@ namespace 在线升级
                     iniOper = new ClsOperateIni(Application.StartupPath + "\\DataOperate.ini");
                     iniOper.IniWriteValue("Type", "Version", strVersion);
                     MessageBox.Show("升级成功,软件版本号:" + strVersion);
-                    Process.Start(Application.StartupPath + "\\" + strprogramName);
+                    Process.Start(Path.Combine(Application.StartupPath, strprogramName));
                     this.Close();
                 }
                 else
                 {
                     MessageBox.Show("下载失败");
-                    Process.Start(Application.StartupPath + "\\" + strprogramName);
+                    Process.Start(Path.Combine(Application.StartupPath, strprogramName));
                     this.Close();
                 }
             }
@@ -135,7 +139,7 @@ namespace 在线升级
             {
                 MessageBox.Show(e1.ToString());
                 lblLoginInfo.Refresh();
-                Process.Start(Application.StartupPath + "\\" + strprogramName);
+                Process.Start(Path.Combine(Application.StartupPath, strprogramName));
                this.Close();
             }
            
@@ -206,7 +210,7 @@ namespace 在线升级
         {
             if (e.KeyCode == Keys.Escape)
             {
-                Process.Start(Application.StartupPath + "\\" + strprogramName);
+                Process.Start(Path.Combine(Application.StartupPath, strprogramName));
                 this.Close();
             }
         }

@@ -108,6 +108,10 @@ namespace velvoTix
             dataGridView1["Credit", rowcount].Value = "";
             dataGridView1[0, rowcount].Value = "";
             dataGridView1["officelogo", rowcount].Value = "";
+            // The auxiliary, debit and credit cells stay locked until the line's account is picked.
+            dataGridView1[2, rowcount].ReadOnly = true;
+            dataGridView1[3, rowcount].ReadOnly = true;
+            dataGridView1[4, rowcount].ReadOnly = true;
         }
 
         private void TimeBox_Click(object sender, EventArgs e)
@@ -1219,21 +1223,18 @@ namespace velvoTix
             // 
             this.Column3.HeaderText = "辅助项目";
             this.Column3.Name = "Column3";
-            this.Column3.ReadOnly = true;
             this.Column3.Width = 150;
             // 
             // Debit
             // 
             this.Debit.HeaderText = "借方";
             this.Debit.Name = "Debit";
-            this.Debit.ReadOnly = true;
             this.Debit.Width = 150;
             // 
             // Credit
             // 
             this.Credit.HeaderText = "贷方";
             this.Credit.Name = "Credit";
-            this.Credit.ReadOnly = true;
             this.Credit.Width = 150;
             // 
             // proj

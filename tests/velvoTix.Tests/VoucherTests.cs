@@ -35,29 +35,36 @@ namespace velvoTix.Tests
             return Application.OpenForms.OfType<FrmACvouch>().Last();
         }
 
-        // one line by the account drop-down, one by F5 and FrmACCT, then the totals as leaving a cell computes them
-        private void TwoLines(FrmACvouch v, string debit, string credit)
+        // types into a cell through the grid's editing, as a user does; false where the cell is locked
+        private static bool Type(DataGridView grid, string column, int row, string text)
+        {
+            grid.CurrentCell = grid[column, row];
+            if (!grid.BeginEdit(true)) return false;
+            grid.EditingControl.Text = text;
+            return grid.EndEdit();
+        }
+
+        // a line's account picked from the drop-down, then its amounts typed
+        private void Line(FrmACvouch v, int row, string acid, string debit, string credit)
         {
             DataGridView grid = Field<DataGridView>(v, "dataGridView1");
             ComboBox acct = Field<ComboBox>(v, "comboBoxACCT");
-            grid.CurrentCell = grid["Column2", 0];
+            grid.CurrentCell = grid["Column2", row];
             Call(v, "comboBoxACCT_DropDown", acct, EventArgs.Empty);
-            acct.SelectedIndex = acct.Items.Cast<object>().ToList().FindIndex(o => o.ToString().StartsWith("1001|"));
-            grid["Column1", 0].Value = "收股金";
-            grid["Debit", 0].Value = debit;
-            grid["Credit", 0].Value = "";
+            acct.SelectedIndex = acct.Items.Cast<object>().ToList().FindIndex(o => o.ToString().StartsWith(acid + "|"));
+            grid["Column1", row].Value = "收股金";
+            Assert.True(Type(grid, "Debit", row, debit));
+            Assert.True(Type(grid, "Credit", row, credit));
+        }
+
+        // two lines, then the totals as leaving a cell computes them; a line takes no amount before its account
+        private void TwoLines(FrmACvouch v, string debit, string credit)
+        {
+            DataGridView grid = Field<DataGridView>(v, "dataGridView1");
+            Assert.False(Type(grid, "Debit", 0, debit));
+            Line(v, 0, "1001", debit, "");
             Call(v, "dataGridView_Add");
-            grid.CurrentCell = grid["Column2", 1];
-            Dialogs.Run(() => Call(v, "FrmACvouch_KeyDown", null, new KeyEventArgs(Keys.F5)), onForm: f =>
-            {
-                if (!(f is FrmACCT)) return false;
-                ListView list = f.Controls.OfType<ListView>().Single();
-                list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "200101").Selected = true;
-                f.BeginInvoke((Action)f.Controls.OfType<Button>().Single().PerformClick);
-                return true;
-            });
-            grid["Column1", 1].Value = "收股金";
-            grid["Credit", 1].Value = credit;
+            Line(v, 1, "200101", "", credit);
             Totals(v);
         }
 
@@ -86,20 +93,31 @@ namespace velvoTix.Tests
                 return true;
             });
             Assert.Equal("东村分社", Field<TextBox>(v, "officename").Text);
-            TwoLines(v, "100", "60");
+            TwoLines(v, "1250.50", "1000.00");
             Assert.Equal(new[] { "借方、贷方合计不相等，不能保存！" }, Save(v));
-            Field<DataGridView>(v, "dataGridView1")["Credit", 1].Value = "100";
+            Assert.True(Type(Field<DataGridView>(v, "dataGridView1"), "Credit", 1, "1250.50"));
             Totals(v);
             Assert.Equal(new[] { "保存成功！" }, Save(v));
             var head = db.Query("select VouchNum,EntryCount,DebitTotal,CreditTotal,officelogo from ACvouch").Rows[0];
-            Assert.Equal("1|2|100.00|100.00|12", string.Join("|", head.ItemArray));
-            Assert.Equal(new[] { "1|100.00|0.00", "3|0.00|100.00" },
+            Assert.Equal("1|2|1250.50|1250.50|12", string.Join("|", head.ItemArray));
+            Assert.Equal(new[] { "1|1250.50|0.00", "3|0.00|1250.50" },
                 db.Query("select AClogo,Debit,Credit from ACvouchD order by VouchEntry").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
 
+            // the next voucher: its account picked by F5 and FrmACCT, its number already taken
             FrmACvouch second = Open();
             Assert.Equal("2", Field<TextBox>(second, "textBox3").Text);
             Field<TextBox>(second, "textBox3").Text = "1";
-            TwoLines(second, "5", "5");
+            DataGridView grid = Field<DataGridView>(second, "dataGridView1");
+            grid.CurrentCell = grid["Column2", 0];
+            Dialogs.Run(() => Call(second, "FrmACvouch_KeyDown", null, new KeyEventArgs(Keys.F5)), onForm: f =>
+            {
+                if (!(f is FrmACCT)) return false;
+                ListView list = f.Controls.OfType<ListView>().Single();
+                list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "200101").Selected = true;
+                f.BeginInvoke((Action)f.Controls.OfType<Button>().Single().PerformClick);
+                return true;
+            });
+            Assert.Equal("3", grid["AClogo", 0].Value);
             Assert.Equal(new[] { "本期间内已经存在相同的凭证字和凭证号" }, Save(second));
 
             // the program reads its report layouts from its own folder, which under the test host is the host's

@@ -350,12 +350,14 @@ namespace velvoTix
 			// 
 			// columnHeader10
 			// 
+			this.columnHeader10.Tag = "price3";
 			this.columnHeader10.Text = "市场价";
 			this.columnHeader10.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.columnHeader10.Width = 80;
 			// 
 			// columnHeader11
 			// 
+			this.columnHeader11.Tag = "isnull((select wareprice from wareprice w where w.warelogo=s.warelogo and priceid=3),0)*S.num";
 			this.columnHeader11.Text = "市场金额";
 			this.columnHeader11.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
 			this.columnHeader11.Width = 80;

@@ -18,6 +18,10 @@ namespace velvoTix.Tests
             db.Exec("insert into mastertab(bankAccount,creditVouchID,dealinguserlogo,state) values('A2','V2',1,0)");
             db.Exec("insert into creditVouch(creditoperationID,bankAccount,vouchtypeid,dealinglogo,pwd,state) values('C1','A1','2081',1,'1',9)");
             db.Exec("insert into creditVouch(creditoperationID,bankAccount,vouchtypeid,dealinglogo,pwd,state) values('C2','A2','2081',1,'1',9)");
+            // a depositor of another office, whom this office's list does not show
+            db.Exec("insert into dealinguser(dealuserID,dealusername,cardnum,officelogo,pwd,age,state) values('7001','王五','120',12,'1',0,9)");
+            db.Exec("insert into mastertab(bankAccount,creditVouchID,dealinguserlogo,state) values('A0','V0',2,0)");
+            db.Exec("insert into creditVouch(creditoperationID,bankAccount,vouchtypeid,dealinglogo,pwd,state) values('C0','A0','2081',2,'1',9)");
             main = ShowMain();
             MainWindowTests.Click(main, "冻挂处理ToolStripMenuItem");
             dgcl = main.MdiChildren.OfType<FrmDGCL>().Single();
@@ -51,7 +55,12 @@ namespace velvoTix.Tests
         public void Lists_freezes_reports_losses_restores_and_changes_the_password()
         {
             Dialogs.Run(() => Field<ToolStripButton>(dgcl, "btnSer").PerformClick());
-            Assert.Equal(2, Field<ListView>(dgcl, "listView1").Items.Count);
+            ListView list = Field<ListView>(dgcl, "listView1");
+            Assert.Equal(2, list.Items.Count);
+            // a click on 账号 sorts the same rows
+            MethodInfo columnClick = typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.Empty(Dialogs.Run(() => columnClick.Invoke(list, new object[] { new ColumnClickEventArgs(0) })));
+            Assert.Equal(new[] { "A1", "A2" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
             Field<ToolStripComboBox>(dgcl, "statename").Text = "冻结";
             Dialogs.Run(() => Field<ToolStripButton>(dgcl, "btnSer").PerformClick());
             Assert.Empty(Field<ListView>(dgcl, "listView1").Items);

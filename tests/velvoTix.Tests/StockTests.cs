@@ -19,7 +19,7 @@ namespace velvoTix.Tests
             db.Exec("insert into unitab(unitID,unitname) values(1,'袋')");
             db.Exec("insert into ware(warelogo,wareID,wareName,specification,CommonUnit,waresortlogo,warecharacter,state) values(1,'W1','面粉','25kg',1,1,1,0),(2,'W2','大米','10kg',1,1,1,0)");
             db.Exec("insert into wareprice(warelogo,priceid,wareprice) values(1,3,60),(2,3,45.5)");
-            db.Exec("insert into Stockbalreal(warelogo,whlogo,dealinglogo,num,LotNo,Period) values(1,1,0,10,'',@p0),(2,1,0,4,'',@p0)", new DateTime(1900, 1, 1));
+            db.Exec("insert into Stockbalreal(warelogo,whlogo,dealinglogo,num,LotNo,Period) values(1,1,0,10,'',@p0),(2,1,0,40,'',@p0)", new DateTime(1900, 1, 1));
             main = ShowMain();
             MainWindowTests.Click(main, "物资库存ToolStripMenuItem");
             stock = main.MdiChildren.OfType<FrmJSKC>().Single();
@@ -46,17 +46,20 @@ namespace velvoTix.Tests
         public void Lists_narrows_sorts_and_exports_the_stock()
         {
             Assert.Empty(Search(""));
-            Assert.Equal(new[] { "W1 10 60.00 600.00", "W2 4 45.50 182.00", "总计: 14  782.00" }, Rows());
+            Assert.Equal(new[] { "W1 10 60.00 600.00", "W2 40 45.50 1820.00", "总计: 50  2420.00" }, Rows());
             Assert.Empty(Search("大米"));
-            Assert.Equal(new[] { "W2 4 45.50 182.00", "总计: 4  182.00" }, Rows());
+            Assert.Equal(new[] { "W2 40 45.50 1820.00", "总计: 40  1820.00" }, Rows());
             Assert.Equal(new[] { "商品信息输入错误" }, Search("玉米"));
 
             Search("");
             ListView list = Field<ListView>("listView1");
             MethodInfo columnClick = typeof(ListView).GetMethod("OnColumnClick", BindingFlags.NonPublic | BindingFlags.Instance);
-            Assert.Empty(Dialogs.Run(() => columnClick.Invoke(list, new object[] { new ColumnClickEventArgs(8) })));
+            // 市场价 ascending, then 市场金额 descending and ascending (each click turns the order)
+            Assert.Empty(Dialogs.Run(() => columnClick.Invoke(list, new object[] { new ColumnClickEventArgs(9) })));
             Assert.Equal("W2", list.Items[0].Text);
-            Dialogs.Run(() => columnClick.Invoke(list, new object[] { new ColumnClickEventArgs(8) }));
+            Assert.Empty(Dialogs.Run(() => columnClick.Invoke(list, new object[] { new ColumnClickEventArgs(10) })));
+            Assert.Equal("W2", list.Items[0].Text);
+            Dialogs.Run(() => columnClick.Invoke(list, new object[] { new ColumnClickEventArgs(10) }));
             Assert.Equal("W1", list.Items[0].Text);
 
             string file = Path.Combine(db.Folder, "stock.xls");

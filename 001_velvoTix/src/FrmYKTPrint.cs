@@ -416,8 +416,7 @@ namespace velvoTix
             obj = myCmd.ExecuteScalar();
             if (obj != null)
             {
-                // The book number stored here is one past the current maximum.
-                yztbh = Convert.ToInt32(obj) + 1;
+                yztbh = Convert.ToInt32(obj);
             }
 
             myCmd.CommandText = "insert into yzt ([dealinglogo],[yztbh],[dyxh],vouchtypeid,[creditoperationID],[creditoperationID_xh],[rq],[bankaccount],[lx],[fse],[ye],[dqr],[isprint],[iszj],[printdate]) values ('" + SqlText(dealinglogo) + "','" +

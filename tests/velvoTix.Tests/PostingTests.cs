@@ -29,7 +29,8 @@ namespace velvoTix.Tests
             again.Close();
             again.Dispose();
             Assert.Equal(new[] { "1|50.00|50.00", "2|50.00|100.00" }, db.Query("select acrunid,amount,balance from masterdetail where endstate=-4 order by acrunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
-            Assert.Equal(2, db.Scalar("select count(*) from yzt where vouchtypeid='保险补贴' and fse='+50.00'"));
+            // both lines go to the current passbook, one after the other
+            Assert.Equal(new[] { "1|13|+50.00", "1|14|+50.00" }, db.Query("select yztbh,dyxh,fse from yzt where vouchtypeid='保险补贴' order by dyxh").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
             Assert.Equal(2, db.Scalar("select count(*) from ACvouch where DebitTotal=50 and CreditTotal=50 and EntryCount=2"));
             Assert.Equal(2, db.Scalar("select count(*) from ACvouchD where AClogo=1 and Debit=50"));
             Assert.Equal(2, db.Scalar("select count(*) from ACvouchD where AClogo=3 and Credit=50"));

@@ -678,7 +678,8 @@ namespace velvoTix
         }
 
         /// <summary>
-        /// Recomputes the total of whichever amount column was just validated. Blank cells count as
+        /// Recomputes the total of whichever amount column was just validated or changed (Mono raises
+        /// CellValidated before the typed value is stored, CellValueChanged after). Blank cells count as
         /// zero, and the result has 2 decimals. A null cell value or a null argument throws, and
         /// the exception is swallowed, leaving the label as it was.
         /// </summary>
@@ -1202,6 +1203,7 @@ namespace velvoTix
             this.dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dataGridView1_KeyDown);
             this.dataGridView1.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.dataGridView1_PreviewKeyDown);
             this.dataGridView1.CellValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValidated);
+            this.dataGridView1.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellValidated);
             this.dataGridView1.CellParsing += new System.Windows.Forms.DataGridViewCellParsingEventHandler(this.dataGridView1_CellParsing);
             this.dataGridView1.Validated += new System.EventHandler(this.dataGridView1_Validated);
             this.dataGridView1.CellValidating += new System.Windows.Forms.DataGridViewCellValidatingEventHandler(this.dataGridView1_CellValidating);

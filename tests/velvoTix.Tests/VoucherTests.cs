@@ -57,7 +57,7 @@ namespace velvoTix.Tests
             Assert.True(Type(grid, "Credit", row, credit));
         }
 
-        // two lines, then the totals as leaving a cell computes them; a line takes no amount before its account
+        // two lines; a line takes no amount before its account
         private void TwoLines(FrmACvouch v, string debit, string credit)
         {
             DataGridView grid = Field<DataGridView>(v, "dataGridView1");
@@ -65,14 +65,6 @@ namespace velvoTix.Tests
             Line(v, 0, "1001", debit, "");
             Call(v, "dataGridView_Add");
             Line(v, 1, "200101", "", credit);
-            Totals(v);
-        }
-
-        private static void Totals(FrmACvouch v)
-        {
-            DataGridView grid = Field<DataGridView>(v, "dataGridView1");
-            foreach (string column in new[] { "Debit", "Credit" })
-                Call(v, "dataGridView1_CellValidated", grid, new DataGridViewCellEventArgs(grid.Columns[column].Index, 0));
         }
 
         private List<string> Save(FrmACvouch v)
@@ -95,8 +87,8 @@ namespace velvoTix.Tests
             Assert.Equal("东村分社", Field<TextBox>(v, "officename").Text);
             TwoLines(v, "1250.50", "1000.00");
             Assert.Equal(new[] { "借方、贷方合计不相等，不能保存！" }, Save(v));
+            Assert.Equal("1250.50|1000.00", Field<Label>(v, "label7").Text + "|" + Field<Label>(v, "label6").Text);
             Assert.True(Type(Field<DataGridView>(v, "dataGridView1"), "Credit", 1, "1250.50"));
-            Totals(v);
             Assert.Equal(new[] { "保存成功！" }, Save(v));
             var head = db.Query("select VouchNum,EntryCount,DebitTotal,CreditTotal,officelogo from ACvouch").Rows[0];
             Assert.Equal("1|2|1250.50|1250.50|12", string.Join("|", head.ItemArray));

@@ -183,13 +183,13 @@ namespace velvoTix
                             int iTem3 = KRunid + 1;
                             double Remainder3 = KJZ + double.Parse(this.principal.Text);
                             MyCommand.CommandType = CommandType.Text;
-                            MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "'," + strKH + ",'" + iTem3 + "',creditoperationID,creditVouchID,'0','','0','1'," + double.Parse(this.principal.Text) + " ,'" + Remainder3 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
+                            MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "','" + EscapeSqlText(strKH) + "','" + iTem3 + "',creditoperationID,creditVouchID,'0','','0','1'," + double.Parse(this.principal.Text) + " ,'" + Remainder3 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
                             MyCommand.ExecuteNonQuery();
 
                             iTem3++;
-                            Remainder3 = KJZ + double.Parse(this.LX.Text);
+                            Remainder3 = Remainder3 + double.Parse(this.LX.Text);
                             MyCommand.CommandType = CommandType.Text;
-                            MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "'," + strKH + ",'" + iTem3 + "',creditoperationID,creditVouchID,'0','','0','1'," + double.Parse(this.LX.Text) + " ,'" + Remainder3 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
+                            MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "','" + EscapeSqlText(strKH) + "','" + iTem3 + "',creditoperationID,creditVouchID,'0','','0','1'," + double.Parse(this.LX.Text) + " ,'" + Remainder3 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
                             MyCommand.ExecuteNonQuery();
 
 
@@ -199,9 +199,9 @@ namespace velvoTix
                             if (double.Parse(this.HL.Text) != 0)//如果核利不为0
                             {
                                 iTem3++;
-                                Remainder3 = KJZ + double.Parse(this.HL.Text);
+                                Remainder3 = Remainder3 + double.Parse(this.HL.Text);
                                 MyCommand.CommandType = CommandType.Text;
-                                MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "'," + strKH + ",'" + iTem3 + "',creditoperationID,creditVouchID,'0','','0','1'," + double.Parse(this.HL.Text) + " ,'" + Remainder3 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
+                                MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "','" + EscapeSqlText(strKH) + "','" + iTem3 + "',creditoperationID,creditVouchID,'0','','0','1'," + double.Parse(this.HL.Text) + " ,'" + Remainder3 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
                                 MyCommand.ExecuteNonQuery();
                             }
                             #endregion
@@ -216,21 +216,21 @@ namespace velvoTix
                             int iTem2 = BLRunid + 1;
                             double Remainder2 = BLJZ - double.Parse(this.principal.Text);
                             MyCommand.CommandType = CommandType.Text;
-                            MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "'," + strbl + ",'" + iTem2 + "',creditoperationID,creditVouchID,'0','','1','1'," + double.Parse(this.principal.Text) + " ,'" + Remainder2 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
+                            MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "','" + EscapeSqlText(strbl) + "','" + iTem2 + "',creditoperationID,creditVouchID,'0','','1','1'," + double.Parse(this.principal.Text) + " ,'" + Remainder2 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
                             MyCommand.ExecuteNonQuery();
 
                             iTem2++;
-                            Remainder2 = BLJZ - double.Parse(this.LX.Text);
+                            Remainder2 = Remainder2 - double.Parse(this.LX.Text);
                             MyCommand.CommandType = CommandType.Text;
-                            MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "'," + strbl + ",'" + iTem2 + "',creditoperationID,creditVouchID,'0','','1','1'," + double.Parse(this.LX.Text) + " ,'" + Remainder2 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
+                            MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "','" + EscapeSqlText(strbl) + "','" + iTem2 + "',creditoperationID,creditVouchID,'0','','1','1'," + double.Parse(this.LX.Text) + " ,'" + Remainder2 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
                             MyCommand.ExecuteNonQuery();
 
                             if (double.Parse(this.HL.Text) != 0)//如果核利不为0
                             {
                                 iTem2++;
-                                Remainder2 = BLJZ - double.Parse(this.HL.Text);
+                                Remainder2 = Remainder2 - double.Parse(this.HL.Text);
                                 MyCommand.CommandType = CommandType.Text;
-                                MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "'," + strbl + ",'" + iTem2 + "',creditoperationID,creditVouchID,'0','','1','1'," + double.Parse(this.HL.Text) + " ,'" + Remainder2 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
+                                MyCommand.CommandText = "Insert into runningac1 select '" + ClsOverallVar.GetDateNow() + "','" + EscapeSqlText(strbl) + "','" + iTem2 + "',creditoperationID,creditVouchID,'0','','1','1'," + double.Parse(this.HL.Text) + " ,'" + Remainder2 + "',userid,'0','2','-1','" + ClsOverallVar.GetDateNow() + "' from creditVouch where creditoperationID='" + EscapeSqlText(this.creditoperationID.Text) + "'";
                                 MyCommand.ExecuteNonQuery();
                             }
 
@@ -308,7 +308,7 @@ namespace velvoTix
                                 MyCommand.CommandText = insql;
                                 MyCommand.ExecuteNonQuery();
 
-                                insql = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                                insql = "select @@IDENTITY as Vouchlogo";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
                                 MyCommand.CommandText = insql;
                                 string Vouchlogo = MyCommand.ExecuteScalar().ToString();
@@ -354,7 +354,7 @@ namespace velvoTix
                                 MyCommand.CommandText = insql;
                                 MyCommand.ExecuteNonQuery();
 
-                                insql = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                                insql = "select @@IDENTITY as Vouchlogo";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
                                 MyCommand.CommandText = insql;
                                 Vouchlogo = MyCommand.ExecuteScalar().ToString();
@@ -410,7 +410,7 @@ namespace velvoTix
                                 MyCommand.CommandText = insql;
                                 MyCommand.ExecuteNonQuery();
 
-                                insql = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                                insql = "select @@IDENTITY as Vouchlogo";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
                                 MyCommand.CommandText = insql;
                                 string Vouchlogo = MyCommand.ExecuteScalar().ToString();
@@ -460,7 +460,7 @@ namespace velvoTix
                                 MyCommand.CommandText = insql;
                                 MyCommand.ExecuteNonQuery();
 
-                                insql = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                                insql = "select @@IDENTITY as Vouchlogo";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
                                 MyCommand.CommandText = insql;
                                 Vouchlogo = MyCommand.ExecuteScalar().ToString();
@@ -519,7 +519,7 @@ namespace velvoTix
                                 MyCommand.CommandText = insql;
                                 MyCommand.ExecuteNonQuery();
 
-                                insql = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                                insql = "select @@IDENTITY as Vouchlogo";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
                                 MyCommand.CommandText = insql;
                                 string Vouchlogo = MyCommand.ExecuteScalar().ToString();
@@ -566,7 +566,7 @@ namespace velvoTix
                                 MyCommand.CommandText = insql;
                                 MyCommand.ExecuteNonQuery();
 
-                                insql = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                                insql = "select @@IDENTITY as Vouchlogo";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
                                 MyCommand.CommandText = insql;
                                 Vouchlogo = MyCommand.ExecuteScalar().ToString();
@@ -623,7 +623,7 @@ namespace velvoTix
                                 MyCommand.CommandText = insql;
                                 MyCommand.ExecuteNonQuery();
 
-                                insql = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                                insql = "select @@IDENTITY as Vouchlogo";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
                                 MyCommand.CommandText = insql;
                                 string Vouchlogo = MyCommand.ExecuteScalar().ToString();
@@ -675,7 +675,7 @@ namespace velvoTix
                                 MyCommand.CommandText = insql;
                                 MyCommand.ExecuteNonQuery();
 
-                                insql = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                                insql = "select @@IDENTITY as Vouchlogo";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
                                 MyCommand.CommandText = insql;
                                 string Vouchlogo = MyCommand.ExecuteScalar().ToString();
@@ -735,7 +735,7 @@ namespace velvoTix
                                 MyCommand.CommandText = insql;
                                 MyCommand.ExecuteNonQuery();
 
-                                insql = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                                insql = "select @@IDENTITY as Vouchlogo";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
                                 MyCommand.CommandText = insql;
                                 string Vouchlogo = MyCommand.ExecuteScalar().ToString();

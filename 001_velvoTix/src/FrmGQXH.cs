@@ -151,6 +151,7 @@ namespace velvoTix
             {
                 MessageBox.Show("数据库出现错误,请联系开发商");
                 this.Close();
+                return;
             }
             if (strcreditoperationID == "")
             {

@@ -156,9 +156,9 @@ namespace velvoTix {
                         myCommand.CommandType = CommandType.Text;
                         myCommand.CommandText = strQLobj;
                         myCommand.ExecuteNonQuery();
-                        // The newest Vouchlogo is taken as the header just inserted. The detail
+                        // The identity of the header just inserted on this connection. The detail
                         // lines below depend on that.
-                        strQLobj = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                        strQLobj = "select @@IDENTITY as Vouchlogo";
                         myCommand.CommandType = CommandType.Text;
                         myCommand.CommandText = strQLobj;
                         string vouchlogo = myCommand.ExecuteScalar().ToString();
@@ -427,14 +427,9 @@ namespace velvoTix {
                     else
                     {
                         TimeSpan day =  Convert.ToDateTime( drdt["dsdate"]) - Convert.ToDateTime( drdt["rrunningtime"]);
-                        // Interest is recomputed only when the next date falls exactly one
-                        // calendar month later. Otherwise lilv keeps the value from the previous
-                        // row, or 0 on the first row. The formula is principal × ir / 360 × days.
-                        // For example, 10000 × 0.036 / 360 × 30 = 30.
-                        if (Convert.ToDateTime(drdt["rrunningtime"]).AddMonths(1)==Convert.ToDateTime(drdt["dsdate"]))
-                        {
-                            lilv= Convert.ToDouble(drdt["principal"]) * Convert.ToDouble(drdt["ir"]) / 360 * day.Days;
-                        }
+                        // Interest for the span to the next date, whatever its length: principal ×
+                        // ir / 360 × days. For example, 10000 × 0.036 / 360 × 30 = 30.
+                        lilv= principal * Convert.ToDouble(drdt["ir"]) / 360 * day.Days;
                         
 
                         int acrunidd = 1;

@@ -70,8 +70,8 @@ namespace velvoTix
                 DataTable masterdetail = DBOperate.GetDataTableBySql("select * from ricemasterdetail where bankaccount='" + dt.Rows[0]["bankaccount"].ToString() +
                     "' and acrunid>='" + dt.Rows[0]["jxrid"].ToString() + "' order by acrunid");
                 int acrunid = Convert.ToInt32(masterdetail.Rows[masterdetail.Rows.Count-1]["acrunid"]);
-                double hj_num = Convert.ToInt32(masterdetail.Rows[masterdetail.Rows.Count - 1]["numhj"]);
-                double hjprice_amount1 = Convert.ToInt32(masterdetail.Rows[masterdetail.Rows.Count - 1]["amount1hj"]);
+                double hj_num = Convert.ToDouble(masterdetail.Rows[masterdetail.Rows.Count - 1]["numhj"]);
+                double hjprice_amount1 = Convert.ToDouble(masterdetail.Rows[masterdetail.Rows.Count - 1]["amount1hj"]);
 
                 DateTime zhjxr = Convert.ToDateTime(dt.Rows[0]["zhjxr"]);
                 DateTime now = Convert.ToDateTime(dt.Rows[0]["now"]);
@@ -180,13 +180,13 @@ namespace velvoTix
                         {
                             // Uses the last four characters of the bank account as the receipt
                             // number. A shorter account number makes Substring throw, and that
-                            // rolls back the month.
+                            // rolls back the month and ends the run.
                             string printid = dt.Rows[0]["bankaccount"].ToString().Substring(dt.Rows[0]["bankaccount"].ToString().Length - 4);
                             printid = "储" + printid;
                             string ggxh = dt.Rows[0]["ggxhname"].ToString() + Convert.ToDouble(dt.Rows[0]["price"]).ToString("f2") + "/公斤";
                             velvoTix.FrmYKTPrint.AddTSsw2(cmd, dt.Rows[0]["dealinglogo"].ToString(), "1011", "", "0", dt.Rows[0]["bankaccount"].ToString(),
                                 zhjxr.AddMonths(1).ToString("yyyyMMdd"), printid, dt.Rows[0]["warename"].ToString(), ggxh,
-                                 "(利)" + (lx * hj_num).ToString("f2"), (lx * hj_num).ToString("f2"), (hjprice_amount1 + lx * hj_num).ToString("f2"), ClsOverallVar.GetUserOfficelogo(), ClsOverallVar.GetUserOfficelogo(), "0");
+                                 "(利)" + Convert.ToDouble(amount1).ToString("f2"), Convert.ToDouble(amount1).ToString("f2"), hjprice_amount1.ToString("f2"), ClsOverallVar.GetUserOfficelogo(), ClsOverallVar.GetUserOfficelogo(), "0");
                         }
                         #endregion
                         tran.Commit();
@@ -195,13 +195,14 @@ namespace velvoTix
                     {
                         tran.Rollback(); //回滚
                         System.Windows.Forms.MessageBox.Show("存在错误:\n" + ex.ToString());
+                        // A month that cannot be posted ends the run, so no later month is
+                        // stored on its totals and the same account is not picked again and again.
+                        return;
                     }
                     finally
                     {
                         conn.Close();
                     }
-                    // Moves to the next month even after a rollback, so the rest of this pass
-                    // continues from the next month.
                     zhjxr = zhjxr.AddMonths(1);
                 }
                 dt = DBOperate.GetDataTableBySql("select top 1 isnull((select top 1 acrunid from  dbo.ricemasterdetail r1 where r1.bankaccount=r.bankaccount and mtype=5 order by acrunid desc),1) jxrid,isnull((select top 1 runningtime from  dbo.ricemasterdetail r1 where r1.bankaccount=r.bankaccount and mtype=5 order by acrunid desc),startdate) zhjxr,getdate() now,* from ricevouch r where officelogo='" + ClsOverallVar.GetUserOfficelogo() + "' and dateadd(mm,1, isnull((select top 1 runningtime from  dbo.ricemasterdetail r1 where r1.bankaccount=r.bankaccount and mtype=5 order by acrunid desc),startdate))<=getdate()");

@@ -13,7 +13,6 @@ namespace velvoTix.Tests
         public ClosingTests()
         {
             db.Exec("insert into salesClasses(scID,officelogo,state) values('S1',11,1)");
-            db.Exec("insert into dealinguser(dealuserID,dealusername,mobilePhone,phone,officelogo,age,state) values('6001','张三','13800000000','13800000000',11,0,9)");
             db.Exec("insert into operationType(operationlogo,operationname,vterm,vtermtype,termtype,term,state) values(1,'一年期',12,3,1,1,0)");
             db.Exec("insert into operationrate(operationlogo,startdate,APR,PR,APRtype,PRtype,state) values(1,@p0,0.03,0.01,1,1,0),(1,@p0,0.0036,0.0036,2,2,0)", Today.AddYears(-3));
             db.Exec("insert into ACCT(AClogo,ACID,ACName,HAC,proj,DC,Detail,state) values(1,'1001','现金','0','0','1','1','1'),(3,'200101','个人股金','0','0','2','1','1')");
@@ -21,8 +20,6 @@ namespace velvoTix.Tests
             db.Exec("insert into creditVouch(creditoperationID,creditVouchID,vouchtypeid,IRUSER,dealinglogo,operationID,officelogo,Vouchdate,Startdate,Endate,bankAccount,principal,IR,PR,toperationterm,toperationtermtype,state) values('D1','V1','2011','定期互助金',1,1,11,@p0,@p0,@p1,'A1',1000,0.03,0.01,1,1,9)", Today.AddYears(-1), Today);
             db.Exec("insert into mastertab(bankAccount,creditVouchID,dealinguserlogo,state) values('A1','V1',1,0)");
             db.Exec("insert into masterdetail(dealinguserlogo,bankaccount,acrunid,creditvouchid,runningtime,amount,balance,endstate) values(1,'A1',1,'V1',@p0,1000,1000,0)", Today.AddYears(-1));
-            main = ShowMain();
-            WareSaleTests.LookUp(main, "6001");
         }
 
 
@@ -35,9 +32,14 @@ namespace velvoTix.Tests
             list.Controls.OfType<Button>().Single().PerformClick();
         }
 
-        [Fact]
-        public void Closing_computes_the_payout_saves_and_is_reviewed_once()
+        [Theory]
+        [InlineData(11)]
+        [InlineData(12)]
+        public void Closing_computes_the_payout_saves_and_is_reviewed_once(int depositorOffice)
         {
+            db.Exec("insert into dealinguser(dealuserID,dealusername,mobilePhone,phone,officelogo,age,state) values('6001','张三','13800000000','13800000000',@p0,0,9)", depositorOffice);
+            main = ShowMain();
+            WareSaleTests.LookUp(main, "6001");
             MainWindowTests.Click(main, "toolStripMenuItem4");
             FrmJXXH open = main.MdiChildren.OfType<FrmJXXH>().Single();
             string payout = null;
@@ -52,7 +54,7 @@ namespace velvoTix.Tests
             Assert.Equal("1000|30|10|1040.00", payout);
             Assert.Equal(new[] { "保存成功" }, said);
             System.Data.DataRow doc = db.Query("select creditoperationID,state,IR,PR,oldVouchID,Castate from creditVouch where vouchtypeid='2031'").Rows[0];
-            Assert.Equal("2|30|10|D1|11", string.Join("|", doc.ItemArray.Skip(1)));
+            Assert.Equal("2|30|10|D1|" + depositorOffice, string.Join("|", doc.ItemArray.Skip(1)));
             string id = doc[0].ToString();
 
             MainWindowTests.Click(main, "toolStripMenuItem5");
@@ -74,6 +76,9 @@ namespace velvoTix.Tests
             Assert.Equal(-40.0, Convert.ToDouble(db.Scalar("select top 1 balance from masterdetail where bankaccount='A1' order by acrunid desc")));
             Assert.True(Convert.ToInt32(db.Scalar("select count(*) from runningac")) > 0);
             Assert.Equal(1, db.Scalar("select count(*) from mobilemsg"));
+            // a depositor of another office: principal, interest and bonus in both offices' journals, each balance running on
+            Assert.Equal(depositorOffice == 11 ? new string[0] : new[] { "11|-1000.00", "11|-1030.00", "11|-1040.00", "12|1000.00", "12|1030.00", "12|1040.00" },
+                db.Query("select officelogo,balance from runningac1 order by officelogo,officerunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
 
             // a second review of the same document
             FrmGQXH again = new FrmGQXH(id, 1);

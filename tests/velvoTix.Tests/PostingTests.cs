@@ -42,10 +42,16 @@ namespace velvoTix.Tests
             DateTime start = new DateTime(2026, 1, 1);
             db.Exec("insert into creditVouch(creditoperationID,vouchtypeid,dealinglogo,officelogo,bankAccount,principal,IR,Startdate,Endate,state) values('L1','2001',1,11,'A9',1000,0.036,@p0,@p1,9)", start, start.AddMonths(2));
             db.Exec("insert into jdbtdate(creditoperationid,bankaccount,runningtime,state) values('L1','A9',@p0,0),('L1','A9',@p1,0)", start, start.AddMonths(1));
+            // another member's loan: January already posted on a balance of 2000, the last period half a month
+            db.Exec("insert into creditVouch(creditoperationID,vouchtypeid,dealinglogo,officelogo,bankAccount,principal,IR,Startdate,Endate,state) values('L2','2001',2,11,'A8',1000,0.036,@p0,@p1,9)", start, start.AddMonths(1).AddDays(15));
+            db.Exec("insert into jdbtdate(creditoperationid,bankaccount,runningtime,state) values('L2','A8',@p0,0),('L2','A8',@p1,0)", start, start.AddMonths(1));
+            db.Exec("insert into masterdetail(dealinguserlogo,bankaccount,acrunid,runningtime,amount,balance,endstate,realtime) values(2,'A8',1,@p0,0,2000,-3,@p0)", start);
             main = ShowMain();
             MainWindowTests.Click(main, "计算贷款利息ToolStripMenuItem");
             // January has 31 days and February 28: 1000 × 0.036 / 360 × days
-            Assert.Equal(new[] { "3.10|3.10", "2.80|5.90" }, db.Query("select amount,balance from masterdetail where endstate=-3 order by acrunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.Equal(new[] { "3.10|3.10", "2.80|5.90" }, db.Query("select amount,balance from masterdetail where endstate=-3 and bankaccount='A9' order by acrunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            // 2000 × 0.036 / 360 × 15 days
+            Assert.Equal("2|3.00|2003.00", string.Join("|", db.Query("select acrunid,amount,balance from masterdetail where bankaccount='A8' and acrunid=2").Rows[0].ItemArray));
         }
 
         [Fact]
@@ -53,14 +59,17 @@ namespace velvoTix.Tests
         {
             DateTime start = Today.AddMonths(-2).AddDays(-3);
             db.Exec("insert into ricevouch(vouchid,vouchtypeid,bankaccount,dealinglogo,officelogo,utype,price,bl1,bl2,opertype,warename,ggxhname,startdate) values('R1','3001','L0000001',1,11,0,2.5,0.12,0,1,'小麦','一等',@p0)", start);
-            db.Exec("insert into ricemasterdetail(acrunid,dealinglogo,bankaccount,vouchid,runningtime,mtype,num1,numhj,amount1,amount1hj,amount2,amount2hj) values(1,1,'L0000001','R1',@p0,1,100,100,0,0,0,0)", start);
+            db.Exec("insert into ricemasterdetail(acrunid,dealinglogo,bankaccount,vouchid,runningtime,mtype,num1,numhj,amount1,amount1hj,amount2,amount2hj) values(1,1,'L0000001','R1',@p0,1,100,100,0,0.5,0,0)", start);
+            // an account whose month cannot be posted (its number is too short for the receipt)
+            db.Exec("insert into ricevouch(vouchid,vouchtypeid,bankaccount,dealinglogo,officelogo,utype,price,bl1,bl2,opertype,warename,ggxhname,startdate) values('R2','3001','L2',2,11,0,2.5,0.12,0,1,'小麦','一等',@p0)", start);
+            db.Exec("insert into ricemasterdetail(acrunid,dealinglogo,bankaccount,vouchid,runningtime,mtype,num1,numhj,amount1,amount1hj,amount2,amount2hj) values(1,2,'L2','R2',@p0,1,100,100,0,0,0,0)", start);
             main = ShowMain();
-            MainWindowTests.Click(main, "计算活期ToolStripMenuItem");
-            MainWindowTests.Click(main, "计算活期ToolStripMenuItem");
-            // 12 % a year on 100 kg: 1.00 a month
-            Assert.Equal(new[] { "2|1.00|1.00", "3|1.00|2.00" }, db.Query("select acrunid,amount1,amount1hj from ricemasterdetail where mtype=5 order by acrunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
+            Assert.StartsWith("存在错误", MainWindowTests.Click(main, "计算活期ToolStripMenuItem").Single());
+            Assert.StartsWith("存在错误", MainWindowTests.Click(main, "计算活期ToolStripMenuItem").Single());
+            // 12 % a year on 100 kg: 1.00 a month, on top of the 0.50 carried in
+            Assert.Equal(new[] { "2|1.00|1.50", "3|1.00|2.50" }, db.Query("select acrunid,amount1,amount1hj from ricemasterdetail where mtype=5 order by acrunid").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
             Assert.Equal(start.AddMonths(2).Date, db.Scalar("select max(runningtime) from ricemasterdetail where mtype=5"));
-            Assert.Equal(2, db.Scalar("select count(*) from yzt where vouchtypeid='1011' and sl='(利)1.00'"));
+            Assert.Equal(new[] { "(利)1.00|1.50", "(利)1.00|2.50" }, db.Query("select sl,jcsl from yzt where vouchtypeid='1011' order by dyxh").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
         }
 
         private string Workbook(params string[][] rows)

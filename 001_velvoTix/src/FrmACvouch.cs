@@ -108,6 +108,7 @@ namespace velvoTix
             dataGridView1["Credit", rowcount].Value = "";
             dataGridView1[0, rowcount].Value = "";
             dataGridView1["officelogo", rowcount].Value = "";
+            dataGridView1[2, rowcount].Value = "";
             // The auxiliary, debit and credit cells stay locked until the line's account is picked.
             dataGridView1[2, rowcount].ReadOnly = true;
             dataGridView1[3, rowcount].ReadOnly = true;
@@ -161,8 +162,9 @@ namespace velvoTix
             {
                 this.label13.Text = dt.Rows[0]["zdr"].ToString();
                 this.TimeBox.Text = DateTime.Parse(dt.Rows[0]["VouchDate"].ToString()).ToString("yyyy-MM-dd");
-                this.textBox3.Text = dt.Rows[0]["VouchNum"].ToString();
+                // The group goes first: choosing it suggests a number, which the stored one then replaces.
                 this.comboBoxACGroup.Text = dt.Rows[0]["ACGroupName"].ToString();
+                this.textBox3.Text = dt.Rows[0]["VouchNum"].ToString();
                 // label6 holds the credit total and label7 the debit total. Saving and printing
                 // rely on this pairing.
                 this.label6.Text = dt.Rows[0]["CreditTotal"].ToString();
@@ -461,11 +463,10 @@ namespace velvoTix
                                         + "','" + EscapeSql(TimeBox.Text.Trim()) + "','" + (comboBoxACGroup.SelectedIndex + 1).ToString() + "','" + EscapeSql(textBox3.Text.Trim()) + "','0','" + r
                                         + "','" + EscapeSql(this.label6.Text.Trim()) + "','" + EscapeSql(this.label7.Text.Trim()) + "','" + filenum + "','','" + EscapeSql(strofficelogo) + "','','" + ClsOverallVar.GetUserID()
                                         + "','','','','','','','','','','','" + System.DateTime.Now + "','1','','','1')";
-                        DBOperate.DoSqlString(sqlv);
 
-                        // The new voucher key is read back as the largest Vouchlogo in the table.
-                        // The lines below are attached to that key.
-                        sqlv = "select max(Vouchlogo) as Vouchlogo from ACvouch ";
+                        // The new voucher key is read back in the same batch as the insert, so the
+                        // lines below are attached to this voucher and not to another client's.
+                        sqlv = sqlv + "; select @@IDENTITY as Vouchlogo";
                         DataTable vdt = DBOperate.GetDataTableBySql(sqlv);
                         Vouchlogo = vdt.Rows[0]["Vouchlogo"].ToString();
                     }
@@ -482,6 +483,8 @@ namespace velvoTix
                         {
                             string Aclogo = this.dataGridView1["AClogo", i].Value.ToString();
                             string proj = this.dataGridView1["proj", i].Value.ToString();
+                            // The line's own auxiliary office, else the voucher's office.
+                            string projlogo = dataGridView1["officelogo", i].Value.ToString() != "" ? dataGridView1["officelogo", i].Value.ToString() : strofficelogo;
                             this.dataGridView1.Columns["Debit"].DefaultCellStyle.Format = "##,###.##";
                             string D;
                             // An empty amount is stored as "0.00", matching how showACvouch turns
@@ -501,7 +504,7 @@ namespace velvoTix
                             // The line insert is also positional against the ACvouchD column
                             // order.
                             string sqld = "insert into ACvouchD Values('" + EscapeSql(Vouchlogo) + "','" + EscapeSql(Aclogo) + "','','" + EscapeSql(dataGridView1[0, i].Value.ToString()) + "','" + EscapeSql(D)
-                                            + "','0','0','" + EscapeSql(C) + "','0','0','','','','" + EscapeSql(proj) + "','" + EscapeSql(strofficelogo) + "','0','','','','')";
+                                            + "','0','0','" + EscapeSql(C) + "','0','0','','','','" + EscapeSql(proj) + "','" + EscapeSql(projlogo) + "','0','','','','')";
                             DBOperate.DoSqlString(sqld);
                         }
                     }
@@ -514,11 +517,11 @@ namespace velvoTix
                 }
                 else if (type == 2)//编辑凭证
                 {
-                    string csql = "select * from ACvouch where ACGroupID='" + (comboBoxACGroup.SelectedIndex + 1).ToString() + "'and VouchNum='" + EscapeSql(textBox3.Text.Trim()) + "' and AcYear='" + ClsOverallVar.GetYear() + "' and AcMonth='" + ClsOverallVar.GetMonth() + "'";
+                    string csql = "select * from ACvouch where ACGroupID='" + (comboBoxACGroup.SelectedIndex + 1).ToString() + "'and VouchNum='" + EscapeSql(textBox3.Text.Trim()) + "' and AcYear='" + ClsOverallVar.GetYear() + "' and AcMonth='" + ClsOverallVar.GetMonth() + "' and Vouchlogo<>'" + EscapeSql(Vouchlogo) + "'";
                     DataTable cdt = DBOperate.GetDataTableBySql(csql);
-                    // When editing, the voucher itself matches its own group and number, so only
-                    // more than one match counts as a duplicate.
-                    if (cdt.Rows.Count > 1)
+                    // When editing, the voucher itself is left out, so any other voucher with the
+                    // same group and number counts as a duplicate.
+                    if (cdt.Rows.Count > 0)
                     {
                         MessageBox.Show("本期间内已经存在相同的凭证字和凭证号");
                         return;
@@ -574,18 +577,19 @@ namespace velvoTix
                             C = dataGridView1["Credit", i].Value.ToString();
                         else
                             C = "0.00";
+                        string projlogo = dataGridView1["officelogo", i].Value.ToString() != "" ? dataGridView1["officelogo", i].Value.ToString() : strofficelogo;
                         string sqld = "";
                         // Lines added in this session have no VouchEntry and are inserted. Loaded
                         // lines are updated by their key.
                         if (dataGridView1["VouchEntry", i].Value == null)
                         {
                             sqld = "insert into ACvouchD Values('" + EscapeSql(Vouchlogo) + "','" + EscapeSql(dataGridView1["AClogo", i].Value.ToString()) + "','','" + EscapeSql(dataGridView1[0, i].Value.ToString())
-                                            + "','" + EscapeSql(D) + "','0','0','" + EscapeSql(C) + "','0','0','','','','" + EscapeSql(dataGridView1["proj", i].Value.ToString()) + "','" + EscapeSql(strofficelogo) + "','0','','','','')";
+                                            + "','" + EscapeSql(D) + "','0','0','" + EscapeSql(C) + "','0','0','','','','" + EscapeSql(dataGridView1["proj", i].Value.ToString()) + "','" + EscapeSql(projlogo) + "','0','','','','')";
                         }
                         else
                         {
                             sqld = "update ACvouchD set AClogo='" + EscapeSql(dataGridView1["AClogo", i].Value.ToString()) + "', remark='" + EscapeSql(dataGridView1[0, i].Value.ToString())
-                                            + "',Debit='" + EscapeSql(D) + "',Credit='" + EscapeSql(C) + "',projCharacter='" + EscapeSql(dataGridView1["proj", i].Value.ToString()) + "',projlogo='" + EscapeSql(strofficelogo) + "' where VouchEntry='" + EscapeSql(dataGridView1["VouchEntry", i].Value.ToString()) + "'";
+                                            + "',Debit='" + EscapeSql(D) + "',Credit='" + EscapeSql(C) + "',projCharacter='" + EscapeSql(dataGridView1["proj", i].Value.ToString()) + "',projlogo='" + EscapeSql(projlogo) + "' where VouchEntry='" + EscapeSql(dataGridView1["VouchEntry", i].Value.ToString()) + "'";
                         }
                         DBOperate.DoSqlString(sqld);
                     }

@@ -133,5 +133,32 @@ namespace velvoTix.Tests
             Assert.Equal(2, lines);
             saved.Dispose();
         }
+
+        [Fact]
+        public void Editing_keeps_the_number_and_each_line_office_and_refuses_a_taken_number()
+        {
+            db.Exec("insert into ACGroup(ACGroupID,ACGroupName,state) values(2,'收','1')");
+            db.Exec("insert into ACCT(AClogo,ACID,ACName,HAC,proj,DC,Detail,state) values(4,'1002','银行存款','0','1','1','1','1')");
+            foreach (string num in new[] { "7", "8" })
+                db.Exec("insert into ACvouch(AcYear,AcMonth,VouchDate,ACGroupID,VouchNum,sstate,EntryCount,CreditTotal,DebitTotal,filenum,officelogo,userlogo) values(@p0,@p1,@p2,2,@p3,'0',2,10,10,'0','11','1')", ClsOverallVar.GetYear(), ClsOverallVar.GetMonth(), DateTime.Today, num);
+            db.Exec("insert into ACvouchD(Vouchlogo,AClogo,remark,Debit,Credit,projCharacter,projlogo) values(2,4,'存银行',10,0,'1','11'),(2,1,'存银行',0,10,'0','11')");
+
+            FrmACvouch v = new FrmACvouch { type = 2, Vouchlogo = "2" };
+            Dialogs.Run(() => { v.Show(); Dialogs.Pump(); });
+            Assert.Equal("8", Field<TextBox>(v, "textBox3").Text);
+            // the bank line's auxiliary office: 东村分社
+            DataGridView grid = Field<DataGridView>(v, "dataGridView1");
+            grid.CurrentCell = grid["Column3", 0];
+            Field<ComboBox>(v, "comboBoxoffice").SelectedValue = 12;
+            Assert.Equal(new[] { "修改成功！" }, Save(v));
+            Assert.Equal("8", db.Scalar("select VouchNum from ACvouch where Vouchlogo=2"));
+            Assert.Equal(new[] { "4|12", "1|11" }, db.Query("select AClogo,projlogo from ACvouchD order by VouchEntry").Rows.Cast<System.Data.DataRow>().Select(r => string.Join("|", r.ItemArray)));
+
+            // the number of the other voucher of the group
+            v = new FrmACvouch { type = 2, Vouchlogo = "2" };
+            Dialogs.Run(() => { v.Show(); Dialogs.Pump(); });
+            Field<TextBox>(v, "textBox3").Text = "7";
+            Assert.Equal(new[] { "本期间内已经存在相同的凭证字和凭证号" }, Save(v));
+        }
     }
 }

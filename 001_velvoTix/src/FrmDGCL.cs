@@ -658,7 +658,8 @@ namespace velvoTix
                     MessageBox.Show("无法进行此项操作");
                     return;
                 }
-                if (dt.Rows[0]["state"].ToString() == "0")
+                // Only a frozen (-3) or lost (-6, -9) account can be restored.
+                if (Array.IndexOf(new[] { "-3", "-6", "-9" }, dt.Rows[0]["state"].ToString()) < 0)
                 {
                     MessageBox.Show("无法进行此项操作");
                     return;
@@ -710,8 +711,8 @@ namespace velvoTix
                     cmd.ExecuteNonQuery();
                     cmd.Parameters.Clear();
                     cmd.CommandType = CommandType.Text;
-                    cmd.CommandText = "Update mastertab set state=0 where dealinguserlogo=@logo";
-                    cmd.Parameters.AddWithValue("@logo", logo);
+                    cmd.CommandText = "Update mastertab set state=0 where bankAccount=@bankAccount";
+                    cmd.Parameters.AddWithValue("@bankAccount", listView1.SelectedItems[0].SubItems[0].Text);
                     cmd.ExecuteNonQuery();
                     mytran.Commit();
                     MessageBox.Show("恢复成功");

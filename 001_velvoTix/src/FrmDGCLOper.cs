@@ -77,6 +77,8 @@ namespace velvoTix
             BitBlt(dc2, 0, 0, ClientRectangle.Width, ClientRectangle.Height, dc1, 0, 0, 13369376);
             myGraphics.ReleaseHdc(dc1);
             memoryGraphics.ReleaseHdc(dc2);
+            myGraphics.Dispose();
+            memoryGraphics.Dispose();
         }
 
         /// <summary>
@@ -104,7 +106,8 @@ namespace velvoTix
                     " from mastertab M,dealingUser D where M.dealinguserlogo=D.dealuserlogo " +
                     " and M.bankAccount='" +
                     (strbankAccount ?? "").Replace("'", "''") + "'");
-            // With no matching account row, the labels stay empty and s_dealinglogo keeps "0".
+            // With no matching account row, the labels stay empty, s_dealinglogo keeps "0" and
+            // saving is switched off.
             try
             {
                 sy.Text = dataTable.Rows[0]["dealuserName"].ToString();
@@ -115,6 +118,7 @@ namespace velvoTix
             }
             catch
             {
+                toolStripButton2.Enabled = false;
             }
             // Takes the lfid of the row with the highest lflogo as the last order number.
             DataTable dataTable1 =
@@ -190,9 +194,9 @@ namespace velvoTix
                     // Clears the parameters before the second command, because the same names
                     // would otherwise be added twice.
                     myCommand.Parameters.Clear();
-                    myCommand.CommandText = "Update mastertab set state=@state where dealinguserlogo=@dealinglogo";
+                    myCommand.CommandText = "Update mastertab set state=@state where bankAccount=@bankAccount";
                     myCommand.Parameters.AddWithValue("@state", intTemp.ToString());
-                    myCommand.Parameters.AddWithValue("@dealinglogo", s_dealinglogo);
+                    myCommand.Parameters.AddWithValue("@bankAccount", zh.Text);
                     myCommand.ExecuteNonQuery(); //执行
                     // Swaps the input box for fixed text, so the captured image shows the term as
                     // plain text.
@@ -216,8 +220,15 @@ namespace velvoTix
                 catch (Exception ex)
                 {
                     // Undoes the lossfreeze insert and the mastertab update together. The dialog
-                    // stays open with its inputs.
+                    // stays open with its toolbar and inputs shown again.
                     trans.Rollback();
+                    toolStrip1.Visible = true;
+                    if (zt.Text != "冻结")
+                    {
+                        lblts.Text = "";
+                        principal.Visible = true;
+                        label8.Visible = true;
+                    }
                     MessageBox.Show("存在错误:\n" + ex);
                 }
                 finally

@@ -71,7 +71,8 @@ namespace velvoTix.Tests
             Assert.Equal(new[] { "操作成功" }, Press("btnDJ", "A1", Oper("")));
             Assert.Equal(-3, db.Scalar("select state from mastertab where bankAccount='A1'"));
             Assert.Equal(-3, db.Scalar("select lftype from lossfreeze where bankAccount='A1' and state=1"));
-            db.Exec("update mastertab set state=0 where bankAccount='A2'");
+            // the depositor's other account keeps its state
+            Assert.Equal(0, db.Scalar("select state from mastertab where bankAccount='A2'"));
             Assert.Equal(new[] { "操作成功" }, Press("btnsmgs", "A2", Oper("30")));
             Assert.Equal(-9, db.Scalar("select state from mastertab where bankAccount='A2'"));
             Assert.Equal(30, db.Scalar("select days from lossfreeze where bankAccount='A2'"));
@@ -83,6 +84,10 @@ namespace velvoTix.Tests
             Assert.Equal(0, db.Scalar("select count(*) from lossfreeze where bankAccount='A1' and state=1"));
             Assert.Equal("123456", db.Scalar("select pwd from dealinguser"));
             Assert.Equal(1, db.Scalar("select age from dealinguser"));
+            Assert.Equal(-9, db.Scalar("select state from mastertab where bankAccount='A2'"));
+            // a closed account is not reopened
+            db.Exec("update mastertab set state=-1 where bankAccount='A2'");
+            Assert.Equal(new[] { "无法进行此项操作" }, Press("btnhfzc", "A2"));
 
             Assert.Equal(new[] { "密码修改成功" }, Press("toolStripButton1", "A1", f =>
             {

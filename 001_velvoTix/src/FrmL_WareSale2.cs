@@ -574,9 +574,9 @@ namespace velvoTix
                     sqlcmd.Parameters.AddWithValue("@vouchid", SqlText(strvouchid));
                     sqlcmd.Parameters.AddWithValue("@dealinglogo", SqlText(FrmMainN.s_dealinglogo));
                     sqlcmd.Parameters.AddWithValue("@bankaccount", SqlText(FrmMainN.s_bankaccount));
-                    // Tag fields 2 and 4 are the goods per share (bl2) and the goods price
-                    // (wareprice).
-                    sqlcmd.Parameters.AddWithValue("@hjje", SqlText(Convert.ToDouble(lblxx1.Tag.ToString().Split('|')[2]) * Convert.ToDouble(lblxx1.Tag.ToString().Split('|')[4])));
+                    // The goods received for all shares (lblxx3) times the goods price (Tag
+                    // field 4, wareprice).
+                    sqlcmd.Parameters.AddWithValue("@hjje", SqlText(Convert.ToDouble(lblxx3.Text) * Convert.ToDouble(lblxx1.Tag.ToString().Split('|')[4])));
                     sqlcmd.Parameters.AddWithValue("@amount1", SqlText(num.Text));
                     sqlcmd.Parameters.AddWithValue("@amount2", SqlText(lblxx2.Text));
                     sqlcmd.Parameters.AddWithValue("@amount3", SqlText(lblxx3.Text));
@@ -597,9 +597,9 @@ namespace velvoTix
                     sqlcmd.Parameters.AddWithValue("@warename", lblxx1.Tag.ToString().Split('|')[6]);
                     sqlcmd.Parameters.AddWithValue("@ggxh", lblxx1.Tag.ToString().Split('|')[7]);
                     sqlcmd.Parameters.AddWithValue("@jldw", lblxx1.Tag.ToString().Split('|')[3]);
-                    sqlcmd.Parameters.AddWithValue("@num", lblxx1.Tag.ToString().Split('|')[2]);
+                    sqlcmd.Parameters.AddWithValue("@num", lblxx3.Text);
                     sqlcmd.Parameters.AddWithValue("@price", lblxx1.Tag.ToString().Split('|')[4]);
-                    sqlcmd.Parameters.AddWithValue("@amount", SqlText(Convert.ToDouble(lblxx1.Tag.ToString().Split('|')[2]) * Convert.ToDouble(lblxx1.Tag.ToString().Split('|')[4])));
+                    sqlcmd.Parameters.AddWithValue("@amount", SqlText(Convert.ToDouble(lblxx3.Text) * Convert.ToDouble(lblxx1.Tag.ToString().Split('|')[4])));
                     sqlcmd.ExecuteNonQuery();
                     for (int i = 0; i < listView1.Items.Count; i++)
                     {

@@ -67,7 +67,8 @@ namespace velvoTix.Tests
             Assert.Equal(1, goods);
             Assert.Equal(new[] { "确定结账？", "可兑换粮食不足！", "确定结账？", "结账完毕" }, said);
             Assert.Equal(50.0, Convert.ToDouble(db.Scalar("select amount2 from salevouch")));
-            Assert.Equal(4.0, Convert.ToDouble(db.Scalar("select num*2 from salevouchdetail1")));
+            // two shares of 2 bags at 60: 4 bags, 240 in the line and in the header
+            Assert.Equal(new[] { 4.0, 240.0, 240.0 }, db.Query("select d.num,d.amount,v.hjje from salevouchdetail1 d,salevouch v").Rows[0].ItemArray.Select(Convert.ToDouble));
             Assert.Equal(50.0, Convert.ToDouble(db.Scalar("select top 1 numhj from ricemasterdetail where bankaccount='L6001' order by acrunid desc")));
             Assert.Equal(6, db.Scalar("select mtype from ricemasterdetail where acrunid=2"));
         }

@@ -210,7 +210,7 @@ namespace velvoTix
                         lt.SubItems.Add(row["oo1"].ToString());
                     else
                     {
-                        if (row["oo2"].ToString().Length > 6)
+                        if (row["oo2"].ToString().Length > 7)
                         {
                             lt.SubItems.Add(row["oo2"].ToString().Substring(6, 2));
                         }
@@ -294,6 +294,7 @@ namespace velvoTix
 
                 listView1.Items.RemoveAt(0);
             }
+            myfont.Dispose();
             // Non-'1000' voucher entries also get iszj reset to 0 once printed.
             DBOperation.DBOperate.DoSqlString("update yzt set isprint=1 where sxhlogo in (" + sql + ");update yzt set iszj=0 where vouchtypeid!='1000' and sxhlogo in (" + sql + ")");
         }

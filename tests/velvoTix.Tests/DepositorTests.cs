@@ -75,6 +75,8 @@ namespace velvoTix.Tests
         [Fact]
         public void The_passbook_prints_pending_lines_and_changes_to_a_new_book()
         {
+            // an office with no short name and an id of seven characters
+            db.Exec("update office set officeID='3200011' where officelogo=11");
             WareSaleTests.LookUp(main, "6001");
             FrmYKTPrint.AddTS("1", "1011", "K1", "1", "20261201", "6001001", "存款|1", "+100.00", "￥100.00", "存入", "0");
             FrmYKTPrint.AddTS("1", "1011", "K1", "1", "20261202", "6001001", "存款|1", "+20.00", "￥120.00", "存入", "0");

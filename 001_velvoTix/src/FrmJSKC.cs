@@ -613,6 +613,8 @@ namespace velvoTix
 			// Export receives the list view, an empty grid and the form title.
 			Form FrmLoadfrm = new FrmLoad(listView1, dgv, this.Text);
 			FrmLoadfrm.ShowDialog();
+			FrmLoadfrm.Dispose();
+			dgv.Dispose();
 		}
 
 		private void toolStripButton2_Click(object sender, EventArgs e)
@@ -681,6 +683,7 @@ namespace velvoTix
 			}
 			Form f = new Form5("", ds.Tables[0], "rpt_JSKC.rpt");
 			f.ShowDialog();
+			f.Dispose();
 		}
 
 		#region 商品数据绑定
@@ -712,8 +715,9 @@ namespace velvoTix
 					wareLogo.Items.Add(dt.Rows[i]["wareID"].ToString() + "|" + dt.Rows[i]["wareName"].ToString() + "|" + dt.Rows[i]["specification"].ToString());
 				ClsDataContact.AutoSizeComboBoxItem(wareLogo);
 			}
-			catch
+			catch (Exception ee)
 			{
+				MessageBox.Show(ee.ToString());
 			}
 		}
 		private void wareLogo_KeyDown(object sender, KeyEventArgs e)
@@ -722,6 +726,7 @@ namespace velvoTix
 			{
 				Form frm = new FrmWare(1);
 				frm.ShowDialog();
+				frm.Dispose();
 				string wareLogo_Temp = ClsOverallVar.GetSelectInfo();
 				// An empty string means nothing was picked in FrmWare.
 				if (wareLogo_Temp != "")

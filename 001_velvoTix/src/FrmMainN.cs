@@ -841,8 +841,11 @@ namespace velvoTix
             else
             {
                 // On a miss, s_dealinglogo goes back to "0", which every depositor-dependent
-                // handler checks. The text boxes keep the values of the previous depositor.
+                // handler checks, and the two offices are cleared for ribbonMenuButton14. The
+                // other text boxes keep the values of the previous depositor.
                 MessageBox.Show("查无此人，请重新输入卡号或刷卡");
+                blwd.Text = "";
+                khwd.Text = "";
                 s_dealinglogo = "0";
                 s_pwd = "";
                 s_dby = "0";

@@ -22,8 +22,11 @@ namespace 在线升级
             {
                 readDBInfo();
             }
-            catch
-            { }
+            catch (Exception e1)
+            {
+                MessageBox.Show(e1.Message);
+                return;
+            }
             timer1.Enabled = true;
         }
         public static string strServerName;
@@ -77,8 +80,14 @@ namespace 在线升级
             System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(sqlStr, Conn);
             da.SelectCommand.CommandTimeout = 5000000;
             System.Data.DataSet ds = new System.Data.DataSet();
-            da.Fill(ds);
-            Conn.Close();
+            try
+            {
+                da.Fill(ds);
+            }
+            finally
+            {
+                Conn.Close();
+            }
             return ds.Tables[0];
         }
         private void timer1_Tick(object sender, EventArgs e)
@@ -96,6 +105,7 @@ namespace 在线升级
                         if (AP[i].ProcessName == strprogramName)
                         {
                             AP[i].Kill();
+                            AP[i].WaitForExit();
                         }
                     }
                     catch (InvalidOperationException) { }
@@ -191,6 +201,7 @@ namespace 在线升级
 
                 DR.GetBytes(0, 0, FileData, 0, FileData.Length);
                 DR.Close();
+                Conn.Close();
                 System.IO.FileStream Fs = new System.IO.FileStream(FilePath, System.IO.FileMode.Create);
 
                 Fs.Write(FileData, 0, FileData.Length);

@@ -1,6 +1,6 @@
 // SQL Server stand-in: listens on a loopback port and serves the SQLite database made from the
 // product's T-SQL schema script.
-//   dotnet SqlServer.dll --port 14330 --db velvoTix.db --schema 001_velvoTix/sql/velvoTix.sql
+//   dotnet SqlServer.dll --port 14330 --db velvoTix.db --schema velvoTix/sql/velvoTix.sql
 // A new database file is created from the script when --db does not exist yet. With
 // --stdin exit it stops when its standard input closes (the tests' parent process ends).
 using System;

@@ -35,7 +35,7 @@ namespace velvoTix.Tests
             Port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             server = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(Root, "stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll") + "\" --port " + Port
-                + " --db \"" + Path.Combine(Folder, "velvoTix.db") + "\" --schema \"" + Path.Combine(Root, "001_velvoTix/sql/velvoTix.sql") + "\" --stdin exit")
+                + " --db \"" + Path.Combine(Folder, "velvoTix.db") + "\" --schema \"" + Path.Combine(Root, "velvoTix/sql/velvoTix.sql") + "\" --stdin exit")
             { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = true });
             server.StandardOutput.ReadLine();
             IniFile = Path.Combine(Folder, "DataOperate.ini");
@@ -49,7 +49,7 @@ namespace velvoTix.Tests
         private static string FindRoot()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "001_velvoTix")))
+            while (!Directory.Exists(Path.Combine(dir, "velvoTix", "sql")))
                 dir = Path.GetDirectoryName(dir);
             return dir;
         }

@@ -99,7 +99,7 @@ namespace velvoTix
         public static int intcostcalc;//成本计算方式: 0.先进先出法 1.移动平均法 
         /// <summary>
         /// -1 is the initial value before any report tab has been chosen; setPageIndex and
-        /// getPageIndext pass values through without checking range.
+        /// getPageIndex pass values through without checking range.
         /// </summary>
         public static int intPageIndex = -1 ;//报表打印的  tabControl选项卡索引
         public static int ctkcom = 0;
@@ -117,7 +117,7 @@ namespace velvoTix
             ClsOverallVar.intPageIndex = iPageIndex;
         }
         //返回报表选项卡  索引
-        public static int getPageIndext()
+        public static int getPageIndex()
         {
             return ClsOverallVar.intPageIndex;
         }

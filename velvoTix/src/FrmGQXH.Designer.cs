@@ -812,7 +812,7 @@ namespace velvoTix
             this.Controls.Add(this.toolStrip1);
             this.Name = "FrmGQXH";
             this.Text = "股权销户";
-            this.Load += new System.EventHandler(this.FrmCSHZJ_Load);
+            this.Load += new System.EventHandler(this.FrmGQXH_Load);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();
             this.ResumeLayout(false);

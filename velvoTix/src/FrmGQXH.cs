@@ -137,7 +137,7 @@ namespace velvoTix
 
  
         #region 窗体加载
-        private void FrmCSHZJ_Load(object sender, System.EventArgs e)
+        private void FrmGQXH_Load(object sender, System.EventArgs e)
         {
             this.CenterToScreen();
             DataTable dlx = DBOperate.GetDataTableBySql("select VouchTypename,VouchStart from VouchType where VouchTypeID='2031'");
@@ -866,25 +866,25 @@ namespace velvoTix
                             Endate.Text = dt2.ToShortDateString();
                             double zf1 = 0;
                             double zf2 = 0;
-                            double ruining1 = Convert.ToDouble(dtf.Rows[0]["IR"]);
-                            double ruining2 = Convert.ToDouble(dtf.Rows[0]["PR"]);
+                            double irRate = Convert.ToDouble(dtf.Rows[0]["IR"]);
+                            double prRate = Convert.ToDouble(dtf.Rows[0]["PR"]);
                             TimeSpan tsms = dt2 - dt1;
                             if (tsms.Days < clatime)
                             {
                                 DataTable tsds = DBOperate.GetDataTableBySql("select PR,APR from  operationrate where state=0 and APRtype=2 and PRtype=2 and startdate<='" + dt1.ToShortDateString() + "' order by startdate desc");
                                 if (tsds.Rows.Count != 0)
                                 {
-                                    ruining1 = Convert.ToDouble(tsds.Rows[0]["APR"]);
-                                    ruining2 = Convert.ToDouble(tsds.Rows[0]["PR"]);
+                                    irRate = Convert.ToDouble(tsds.Rows[0]["APR"]);
+                                    prRate = Convert.ToDouble(tsds.Rows[0]["PR"]);
                                 }
                                 else
                                 {
-                                    ruining1 = 0;
-                                    ruining2 = 0;
+                                    irRate = 0;
+                                    prRate = 0;
                                 }
                             }
-                            zf1 = ruining1 * tsms.Days * principal1 / 360;
-                            zf2 = ruining2 * tsms.Days * principal1 / 360;
+                            zf1 = irRate * tsms.Days * principal1 / 360;
+                            zf2 = prRate * tsms.Days * principal1 / 360;
 
 
                             LX.Text = Math.Round(zf1, 2) + "";
@@ -893,8 +893,8 @@ namespace velvoTix
                             JSZF.Text = Math.Round(sum, 2) + "";
                             principal.Text = principal1 + "";
                             text.Text = dtc.Rows[0]["text"].ToString();
-                            IR.Text = ruining1 +"";
-                            PR.Text = ruining2 + "";
+                            IR.Text = irRate +"";
+                            PR.Text = prRate + "";
 
 
 
@@ -902,7 +902,7 @@ namespace velvoTix
                             dd.SubItems[0].Text = dt1.ToShortDateString();
                             dd.SubItems.Add(dt2.ToShortDateString());
                             dd.SubItems.Add(tsms.Days + "");
-                            dd.SubItems.Add(Math.Round(ruining1 * 100, 4) + "%(年)");
+                            dd.SubItems.Add(Math.Round(irRate * 100, 4) + "%(年)");
                             dd.SubItems.Add(Math.Round(zf1, 2) + "");
                             listView1.Items.Add(dd);
                         }
@@ -940,8 +940,8 @@ namespace velvoTix
                             double zf1 = 0;
                             double zf2 = 0;
                             double zf3 = 0;
-                            double ruining1 = Convert.ToDouble(dtf.Rows[0]["IR"]);
-                            double ruining2 = Convert.ToDouble(dtf.Rows[0]["PR"]);
+                            double irRate = Convert.ToDouble(dtf.Rows[0]["IR"]);
+                            double prRate = Convert.ToDouble(dtf.Rows[0]["PR"]);
                             double php = Convert.ToDouble(dtf.Rows[0]["PR"])*100;
                             TimeSpan tsms = dt2 - dt1;
                             if (dt2 < enddate1)
@@ -949,16 +949,16 @@ namespace velvoTix
                                 DataTable tsds = DBOperate.GetDataTableBySql("select PR,APR from  operationrate where state=0 and APRtype=2 and PRtype=2 and startdate<='" + dt1.ToShortDateString() + "' order by startdate desc");
                                 if (tsds.Rows.Count != 0)
                                 {
-                                    ruining1 = Convert.ToDouble(tsds.Rows[0]["APR"]) / 360;
-                                    ruining2 = Convert.ToDouble(tsds.Rows[0]["PR"]) / 360;
+                                    irRate = Convert.ToDouble(tsds.Rows[0]["APR"]) / 360;
+                                    prRate = Convert.ToDouble(tsds.Rows[0]["PR"]) / 360;
                                 }
                                 else
                                 {
-                                    ruining1 = 0;
-                                    ruining2 = 0;
+                                    irRate = 0;
+                                    prRate = 0;
                                 }
-                                zf1 = ruining1 * tsms.Days * principal1;
-                                zf2 = ruining2 * tsms.Days * principal1;
+                                zf1 = irRate * tsms.Days * principal1;
+                                zf2 = prRate * tsms.Days * principal1;
 
                                 DataTable ddda = DBOperate.GetDataTableBySql("select state from yljbtdate where creditoperationid='" + stroldVouchID + "' and runningtime<='" + orderDate.Text + "'");
                                 LX.Text = Math.Round(zf1, 2) + "";
@@ -968,8 +968,8 @@ namespace velvoTix
                                 double sum = principal1 + zf1 + zf2 - zf3;
                                 JSZF.Text = Math.Round(sum, 2) + "";
                                 principal.Text = principal1 + "";
-                                IR.Text = ruining1 + "";
-                                PR.Text = ruining2 + "";
+                                IR.Text = irRate + "";
+                                PR.Text = prRate + "";
 
 
 
@@ -978,7 +978,7 @@ namespace velvoTix
                                 dd.SubItems[0].Text = dt1.ToShortDateString();
                                 dd.SubItems.Add(dt2.ToShortDateString());
                                 dd.SubItems.Add(tsms.Days + "");
-                                dd.SubItems.Add(Math.Round(ruining1 * 100 * 360, 4) + "%(年)");
+                                dd.SubItems.Add(Math.Round(irRate * 100 * 360, 4) + "%(年)");
                                 dd.SubItems.Add(Math.Round(zf1, 2) + "");
                                 listView1.Items.Add(dd);
                             }

@@ -400,7 +400,7 @@ namespace velvoTix
             this.Name = "FrmL_WareSale2";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "商品兑换";
-            this.Load += new System.EventHandler(this.FrmL_WareSale_Load);
+            this.Load += new System.EventHandler(this.FrmL_WareSale2_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -414,7 +414,7 @@ namespace velvoTix
         /// </summary>
         private DataTable mydtware = null;
         int state = 0;
-        private void FrmL_WareSale_Load(object sender, EventArgs e)
+        private void FrmL_WareSale2_Load(object sender, EventArgs e)
         {
             // A new voucher id is taken and recorded in maxnum before the holdings are listed, so
             // the id is claimed even if the form closes without saving.

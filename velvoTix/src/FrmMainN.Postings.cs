@@ -131,11 +131,11 @@ namespace velvoTix {
                 string reference = ClsOverallVar.GetUserOfficelogo() + "-" + getdate.ToString("yyyy-MM-dd");
                 myCommand.CommandType = CommandType.Text;
                 myCommand.CommandText = "select count(*) from acvouch where reference='" + reference + "'";
-                int countacvouh = Convert.ToInt32(myCommand.ExecuteScalar());
+                int countacvouch = Convert.ToInt32(myCommand.ExecuteScalar());
                 // Vouchers are written only when the three FrmYLCK account defaults all exist,
                 // something was posted in this run, and no voucher with today's reference exists.
                 // Otherwise the ledger rows still commit without a voucher.
-                if (dtacctdefault.Rows.Count == 3 && dicaczhye.Count != 0 && countacvouh == 0) {
+                if (dtacctdefault.Rows.Count == 3 && dicaczhye.Count != 0 && countacvouch == 0) {
                     foreach (string key in dicaczhye.Keys) {
                         cChild = dtacctdefault.Select("frmname='FrmYLCKz'")[0]["aclogo"].ToString();
                         // The next voucher number is the highest numeric prefix of the first five

@@ -148,7 +148,7 @@ namespace velvoTix
             this.Controls.Add(this.button1);
             this.Name = "FrmYKTPrint";
             this.Text = "Form15";
-            this.Load += new EventHandler(this.Form15_Load);
+            this.Load += new EventHandler(this.FrmYKTPrint_Load);
             this.ResumeLayout(false);
         }
 
@@ -299,7 +299,7 @@ namespace velvoTix
             DBOperation.DBOperate.DoSqlString("update yzt set isprint=1 where sxhlogo in (" + sql + ");update yzt set iszj=0 where vouchtypeid!='1000' and sxhlogo in (" + sql + ")");
         }
 
-        private void Form15_Load(object sender, EventArgs e)
+        private void FrmYKTPrint_Load(object sender, EventArgs e)
         {
 
         }

@@ -74,8 +74,7 @@ namespace 在线升级
                 str = "Server=.\\SQLEXPRESS;integrated security=SSPI;Initial Catalog=" + strDBName;
             else
                 str = "database=" + strDBName + ";Server=" + strServerName + ";uid=" + strServerId + "; pwd=" + strServerPwd + ";Connect Timeout=300000";
-            System.Data.SqlClient.SqlConnection Conn = null;
-            Conn = new System.Data.SqlClient.SqlConnection(str);
+            System.Data.SqlClient.SqlConnection Conn = new System.Data.SqlClient.SqlConnection(str);
             Conn.Open();
             System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(sqlStr, Conn);
             da.SelectCommand.CommandTimeout = 5000000;
@@ -124,11 +123,8 @@ namespace 在线升级
                 lblLoginInfo.Refresh();
                 if (LoadDataFromDatabase(strFilePath, strproceduresName))
                 {
-                    string[] args=new  string[2];
-                    args[0] = strFilePath;
-                    args[1] =Application.StartupPath;
                     UnZipFloClass UnZipFloObj = new UnZipFloClass();
-                    UnZipFloObj.unZipFile(args[0], args[1]);
+                    UnZipFloObj.unZipFile(strFilePath, Application.StartupPath);
                     System.IO.File.Delete(strFilePath);
                     //修改DataOperate.ini中的版本号
                     ClsOperateIni iniOper;
@@ -186,7 +182,7 @@ namespace 在线升级
                 System.Data.SqlClient.SqlCommand Cmd = Conn.CreateCommand();
                 Cmd.CommandTimeout = 50000000;
                 Cmd.CommandText = "Select OnLineFile From ProceduresInfo Where Procedures=@Procedures";
-                Cmd.Parameters.AddWithValue("@Procedures", (object)s_FileID ?? "");
+                Cmd.Parameters.AddWithValue("@Procedures", s_FileID ?? "");
                 Cmd.CommandType = System.Data.CommandType.Text;
                 System.Data.SqlClient.SqlDataReader DR = Cmd.ExecuteReader();
                 DR.Read();

@@ -186,7 +186,7 @@ namespace velvoTix
                     // Stores the raw text rather than the parsed days.
                     myCommand.Parameters.AddWithValue("@days", principal.Text);
                     myCommand.Parameters.AddWithValue("@state", intTemp.ToString());
-                    myCommand.Parameters.AddWithValue("@date", (object)ClsOverallVar.GetDateNow() ?? DBNull.Value);
+                    myCommand.Parameters.AddWithValue("@date", ClsOverallVar.GetDateNow());
                     myCommand.Parameters.AddWithValue("@officelogo", (object)ClsOverallVar.GetUserOfficelogo() ?? DBNull.Value);
                     myCommand.Parameters.AddWithValue("@userid", (object)ClsOverallVar.GetUserID() ?? DBNull.Value);
                     myCommand.ExecuteNonQuery(); //执行

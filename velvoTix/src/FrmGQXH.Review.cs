@@ -292,8 +292,8 @@ namespace velvoTix
                             {
                                 //取本金
                                 MyCommand.CommandType = System.Data.CommandType.Text;
-                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz1.Text.ToString()) + "'";
-                                string groupid = this.pzz1.Text.ToString();
+                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz1.Text) + "'";
+                                string groupid = this.pzz1.Text;
                                 groupid = MyCommand.ExecuteScalar().ToString();
 
 
@@ -338,8 +338,8 @@ namespace velvoTix
                                 //取人员所在机构
 
                                 MyCommand.CommandType = System.Data.CommandType.Text;
-                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz1.Text.ToString()) + "'";
-                                groupid = this.pzz1.Text.ToString();
+                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz1.Text) + "'";
+                                groupid = this.pzz1.Text;
                                 groupid = MyCommand.ExecuteScalar().ToString();
 
 
@@ -395,8 +395,8 @@ namespace velvoTix
 
                                 //取客户机构
                                 MyCommand.CommandType = System.Data.CommandType.Text;
-                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz2.Text.ToString()) + "'";
-                                string groupid = this.pzz2.Text.ToString();
+                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz2.Text) + "'";
+                                string groupid = this.pzz2.Text;
                                 groupid = MyCommand.ExecuteScalar().ToString();
 
 
@@ -445,8 +445,8 @@ namespace velvoTix
 
                                 //取机构人员
                                 MyCommand.CommandType = System.Data.CommandType.Text;
-                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz2.Text.ToString()) + "'";
-                                groupid = this.pzz2.Text.ToString();
+                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz2.Text) + "'";
+                                groupid = this.pzz2.Text;
                                 groupid = MyCommand.ExecuteScalar().ToString();
 
 
@@ -505,8 +505,8 @@ namespace velvoTix
                                     hs = (-1 * (Convert.ToDouble(this.LXS.Text))).ToString("f2");
                                 //客户单位
                                 MyCommand.CommandType = System.Data.CommandType.Text;
-                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz3.Text.ToString()) + "'";
-                                string groupid = this.pzz3.Text.ToString();
+                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz3.Text) + "'";
+                                string groupid = this.pzz3.Text;
                                 groupid = MyCommand.ExecuteScalar().ToString();
 
                                 insql = "insert into ACvouch Values('"
@@ -552,8 +552,8 @@ namespace velvoTix
                                 MyCommand.ExecuteNonQuery();
                                 //机构所属人员
                                 MyCommand.CommandType = System.Data.CommandType.Text;
-                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz3.Text.ToString()) + "'";
-                                groupid = this.pzz3.Text.ToString();
+                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz3.Text) + "'";
+                                groupid = this.pzz3.Text;
                                 groupid = MyCommand.ExecuteScalar().ToString();
 
                                 insql = "insert into ACvouch Values('"
@@ -609,8 +609,8 @@ namespace velvoTix
                             {
                                 //取机构
                                 MyCommand.CommandType = System.Data.CommandType.Text;
-                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz1.Text.ToString()) + "'";
-                                string groupid = this.pzz1.Text.ToString();
+                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz1.Text) + "'";
+                                string groupid = this.pzz1.Text;
                                 groupid = MyCommand.ExecuteScalar().ToString();
 
                                 insql = "insert into ACvouch Values('"
@@ -661,8 +661,8 @@ namespace velvoTix
                             {
                                 String hs = "0.00";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
-                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz2.Text.ToString()) + "'";
-                                string groupid = this.pzz2.Text.ToString();
+                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz2.Text) + "'";
+                                string groupid = this.pzz2.Text;
                                 groupid = MyCommand.ExecuteScalar().ToString();
                                 hs = (Convert.ToDouble(this.LX.Text) + Convert.ToDouble(this.HL.Text)).ToString("f2");
                                 insql = "insert into ACvouch Values('"
@@ -719,8 +719,8 @@ namespace velvoTix
                             {
                                 String hs = "0.00";
                                 MyCommand.CommandType = System.Data.CommandType.Text;
-                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz3.Text.ToString()) + "'";
-                                string groupid = this.pzz3.Text.ToString();
+                                MyCommand.CommandText = "select ACGroupID from ACGroup where state='1' and acgroupname='" + EscapeSqlText(this.pzz3.Text) + "'";
+                                string groupid = this.pzz3.Text;
                                 groupid = MyCommand.ExecuteScalar().ToString();
                                 hs = Convert.ToDouble(this.btjs.Text).ToString("f2");
                                 if (this.cboxz.Text == "协议存款")

@@ -403,7 +403,7 @@ namespace velvoTix
 		private void BindWhlogo()
 		{
 			DataTable dt;
-			dt = DBOperate.GetDataTableBySql("select * from  whtab where state=0  and officelogo='" + SqlText(Convert.ToString(ClsOverallVar.GetUserOfficelogo())) + "' order by whId");
+			dt = DBOperate.GetDataTableBySql("select * from  whtab where state=0  and officelogo='" + SqlText(ClsOverallVar.GetUserOfficelogo()) + "' order by whId");
 			for (int i = 0; i < dt.Rows.Count; i++)
 				whlogo.Items.Add(dt.Rows[i]["whName"].ToString());
 
@@ -418,7 +418,7 @@ namespace velvoTix
 			dealinglogo.Items.Add("--显示全部--");
 
 			DataTable dt;
-			dt = DBOperate.GetDataTableBySql("select dealingname from dealing D, Userdealing UD   where state=0 and D.dealinglogo=UD.dealinglogo and UD.userlogo='" + SqlText(Convert.ToString(ClsOverallVar.GetUserID())) + "'");
+			dt = DBOperate.GetDataTableBySql("select dealingname from dealing D, Userdealing UD   where state=0 and D.dealinglogo=UD.dealinglogo and UD.userlogo='" + SqlText(ClsOverallVar.GetUserID()) + "'");
 			for (int i = 0; i < dt.Rows.Count; i++)
 				dealinglogo.Items.Add(dt.Rows[i]["dealingname"].ToString());
 

@@ -762,7 +762,7 @@ namespace velvoTix
             {
                 // With nothing selected the Tag is cleared, which blocks saving with "请选择兑换方式！".
                 lblxx1.Text = "";
-                lblxx1.Tag = (object)"";
+                lblxx1.Tag = "";
                 lblxx2.Text = "";
                 lblxx21.Text = "";
                 lblxx3.Text = "";
@@ -784,7 +784,7 @@ namespace velvoTix
                 // Changing the holding clears the chosen option and the computed figures, because
                 // options depend on the holding.
                 lblxx1.Text = "";
-                lblxx1.Tag = (object)"";
+                lblxx1.Tag = "";
                 lblxx2.Text = "";
                 lblxx21.Text = "";
                 lblxx3.Text = "";

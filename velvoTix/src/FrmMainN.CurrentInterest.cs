@@ -167,8 +167,8 @@ namespace velvoTix
                         cmd.Parameters.AddWithValue("@bankaccount", dt.Rows[0]["bankaccount"].ToString());
                         cmd.Parameters.AddWithValue("@acrunid", acrunid.ToString());
                         cmd.Parameters.AddWithValue("@runningtime", zhjxr.AddMonths(1).ToShortDateString());
-                        cmd.Parameters.AddWithValue("@officelogo", Convert.ToString(ClsOverallVar.GetUserOfficelogo()));
-                        cmd.Parameters.AddWithValue("@userlogo", Convert.ToString(ClsOverallVar.GetUserID()));
+                        cmd.Parameters.AddWithValue("@officelogo", ClsOverallVar.GetUserOfficelogo());
+                        cmd.Parameters.AddWithValue("@userlogo", ClsOverallVar.GetUserID());
                         cmd.Parameters.AddWithValue("@numhj", hj_num.ToString());
                         cmd.Parameters.AddWithValue("@amount1", amount1);
                         cmd.Parameters.AddWithValue("@amount1hj", hjprice_amount1.ToString());

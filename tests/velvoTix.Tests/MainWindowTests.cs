@@ -31,7 +31,11 @@ namespace velvoTix.Tests
             Assert.Equal("总社营业部", ClsOverallVar.GetUserOfficeName());
             Assert.Equal(DateTime.Now.Year.ToString(), ClsOverallVar.GetYear());
             Assert.StartsWith("未找到设置文件", Program.Login(Path.Combine(db.Folder, "none.ini")));
-            File.WriteAllText(db.IniFile, File.ReadAllText(db.IniFile).Replace("UserLogo=1", "UserLogo=9"));
+            db.Exec("insert into tbuser (userlogo, name, officelogo, userlevel) values (2, N'李出纳', 11, '1')");
+            File.WriteAllText(db.IniFile, File.ReadAllText(db.IniFile).Replace("UserLogo=1", "UserLogo=2"));
+            Assert.Equal("", Program.Login(db.IniFile));
+            Assert.Equal("2", ClsOverallVar.GetUserID());
+            File.WriteAllText(db.IniFile, File.ReadAllText(db.IniFile).Replace("UserLogo=2", "UserLogo=9"));
             Assert.Equal("设置文件中的操作员 [Sys] UserLogo 不存在", Program.Login(db.IniFile));
         }
 

@@ -67,7 +67,7 @@ namespace velvoTix
         public static string strUserOfficeName; //用户分支机构
         public static string strUserOfficeCharacter;    //机构性质
 
-        public static string strUserType;   //用户级别
+        public static string strUserType;   //用户编码
 
         public static string strSoftType;   //软件权限设置
 
@@ -194,12 +194,11 @@ namespace velvoTix
         {
             ClsOverallVar.strUserName = sUserName;
         }
-        //设置用户级别
+        //设置用户编码
         public static void SetUserID(string sUserType)
         {
 
-            // Despite the method name, this stores the user level (strUserType); the user code
-            // lives separately in UserRID.
+            // Stores the operator's userlogo (tbuser.userlogo) in strUserType; UserRID holds the same code.
             ClsOverallVar.strUserType = sUserType;
         }
         //设置用户分支机构码
@@ -271,10 +270,10 @@ namespace velvoTix
         {
             return ClsOverallVar.strUserName;
         }
-        //读取用户级别
+        //读取用户编码
         public static string GetUserID()
         {
-            // Despite the name, this returns the user level stored by SetUserID, not UserRID.
+            // Returns the operator's userlogo stored by SetUserID.
             return ClsOverallVar.strUserType;
         }
 

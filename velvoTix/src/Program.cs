@@ -59,7 +59,7 @@ namespace velvoTix
             DataRow r = user.Rows[0];
             ClsOverallVar.UserRID = r["userlogo"].ToString();
             ClsOverallVar.SetUserName(r["name"].ToString());
-            ClsOverallVar.SetUserID(r["userlevel"].ToString());
+            ClsOverallVar.SetUserID(r["userlogo"].ToString());
             ClsOverallVar.SetUserOfficelogo(r["officelogo"].ToString());
             ClsOverallVar.SetUserOfficeName(r["officeName"].ToString());
             ClsOverallVar.SetUserOfficeCharacter(r["officecharacter"].ToString());

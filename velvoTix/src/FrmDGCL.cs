@@ -559,10 +559,14 @@ namespace velvoTix
         #region 查询
         private void btnSer_Click(object sender, System.EventArgs e)
         {
-            string s_Sql = "select dealuserID,dealuserName,cardnum,m.bankAccount,(select  lfid from lossfreeze where bankAccount=M.bankAccount and state=1) as lfid,M.creditVouchID,(case when M.state=0 then '正常' when M.state=1 then '结清' when M.state=-1 then '销户' when M.state=-3 then '冻结' when M.state=-6 then '口头挂失' when M.state=-9 then '书面挂失' end) as statename  from mastertab M,dealingUser D where D.officelogo='" + ClsOverallVar.GetUserOfficelogo() + "' and M.dealinguserlogo=D.dealuserlogo and m.bankaccount in (select bankaccount from creditvouch where vouchtypeid='2081') and dealuserID like '%" + SqlEsc(dealingID.Text) + "%' and creditVouchID like '%" + SqlEsc(creditVouchID.Text) + "%'" + " and dealuserName like '%" + SqlEsc(dealingName.Text) + "%' and cardnum like '%" + SqlEsc(mobilePhone.Text) + "%' and M.bankAccount like '%" + SqlEsc(bankAccount.Text) + "%'" + " and ((case when M.state=0 then '正常' when M.state=1 then '结清' when M.state=-1 then '销户' when M.state=-3 then '冻结' when M.state=-6 then '口头挂失' when M.state=-9 then '书面挂失' end) ='" + statename.Text + "' or '" + statename.Text + "'='--显示全部--')";
-            showInfo(s_Sql);
+            showInfo(getSerSql());
         }
         #endregion
+        // The query of 查询 on the current conditions; the column sort orders the same query.
+        private string getSerSql()
+        {
+            return "select dealuserID,dealuserName,cardnum,m.bankAccount,(select  lfid from lossfreeze where bankAccount=M.bankAccount and state=1) as lfid,M.creditVouchID,(case when M.state=0 then '正常' when M.state=1 then '结清' when M.state=-1 then '销户' when M.state=-3 then '冻结' when M.state=-6 then '口头挂失' when M.state=-9 then '书面挂失' end) as statename  from mastertab M,dealingUser D where D.officelogo='" + ClsOverallVar.GetUserOfficelogo() + "' and M.dealinguserlogo=D.dealuserlogo and m.bankaccount in (select bankaccount from creditvouch where vouchtypeid='2081') and dealuserID like '%" + SqlEsc(dealingID.Text) + "%' and creditVouchID like '%" + SqlEsc(creditVouchID.Text) + "%'" + " and dealuserName like '%" + SqlEsc(dealingName.Text) + "%' and cardnum like '%" + SqlEsc(mobilePhone.Text) + "%' and M.bankAccount like '%" + SqlEsc(bankAccount.Text) + "%'" + " and ((case when M.state=0 then '正常' when M.state=1 then '结清' when M.state=-1 then '销户' when M.state=-3 then '冻结' when M.state=-6 then '口头挂失' when M.state=-9 then '书面挂失' end) ='" + statename.Text + "' or '" + statename.Text + "'='--显示全部--')";
+        }
         private void showInfo(string s_Sql)
         {
             listView1.Items.Clear();
@@ -737,7 +741,7 @@ namespace velvoTix
             {
                 if (listView1.Items.Count > 0)
                 {
-                    string s_Sql = "select dealuserID,dealuserName,cardnum,m.bankAccount,(select  lfid from lossfreeze where bankAccount=M.bankAccount and state=1) as lfid,M.creditVouchID,(case when M.state=0 then '正常' when M.state=1 then '结清' when M.state=-1 then '销户' when M.state=-3 then '冻结' when M.state=-6 then '口头挂失' when M.state=-9 then '书面挂失' end) as statename  from mastertab M,dealingUser D where D.officelogo='" + ClsOverallVar.GetUserOfficelogo() + "' and M.dealinguserlogo=D.dealuserlogo and m.bankaccount in (select bankaccount from creditvouch where vouchtypeid='2081') and dealuserID like '%" + SqlEsc(dealingID.Text) + "%' and creditVouchID like '%" + SqlEsc(creditVouchID.Text) + "%'" + " and dealuserName like '%" + SqlEsc(dealingName.Text) + "%' and cardnum like '%" + SqlEsc(mobilePhone.Text) + "%' and M.bankAccount like '%" + SqlEsc(bankAccount.Text) + "%' and ((case when M.state=0 then '正常' when M.state=1 then '结清' when M.state=-1 then '销户' when M.state=-3 then '冻结' when M.state=-6 then '口头挂失' when M.state=-9 then '书面挂失' end) ='" + statename.Text + "' or '" + statename.Text + "'='--显示全部--') order by " + listView1.Columns[e.Column].Tag.ToString() + " " + this.s_Order_Temp;
+                    string s_Sql = getSerSql() + " order by " + listView1.Columns[e.Column].Tag.ToString() + " " + this.s_Order_Temp;
                     showInfo(s_Sql);
                     int i = 0;
                     for (; i < listView1.Columns.Count; i++)
